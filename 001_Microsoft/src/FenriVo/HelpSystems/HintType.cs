@@ -1,0 +1,10 @@
+namespace FenriVo.HelpSystems
+{
+    public enum HintType
+    {
+        HidableHint
+    , Hint
+    , Constraint
+    , Error
+    }
+}

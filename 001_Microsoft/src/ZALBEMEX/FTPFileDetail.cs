@@ -1,0 +1,11 @@
+namespace ZALBEMEX
+{
+    public class FTPFileDetail
+    {
+        public string DirFlag = "d";
+        public FTPFileDetail()
+        {
+
+        }
+    }    
+}

@@ -1,0 +1,50 @@
+using System.ComponentModel;
+using System.Windows.Forms;
+using ModemWatcher.Data;
+using ModemWatcher.CommonClasses;
+using System.Data.SqlServerCe;
+
+public sealed partial class LineStatsPanel : BaseUserControl
+{
+    private IContainer components;
+
+    //Database and Datatables
+    private DataGridView dataGrid;
+    private BindingSource bindingData;
+    private DatabaseDataSet dataSet;
+    private ModemWatcher.Data.DatabaseDataSetTableAdapters.LineStatsTableAdapter lineStatsTableAdapter;
+    private DataGridViewTextBoxColumn statsDateDataGridViewTextBoxColumn;
+    private DataGridViewTextBoxColumn attenuationDataGridViewTextBoxColumn;
+    private DataGridViewTextBoxColumn snrDataGridViewTextBoxColumn;
+    private DataGridViewTextBoxColumn latencyDataGridViewTextBoxColumn;
+    private SaveFileDialog saveFileDialog1;
+
+
+    /// <summary>
+    /// Initializes and binds DataGrid for modem line statistics logged to database
+    /// </summary>
+    public LineStatsPanel(DatabaseDataSet dataSource)
+    {
+        InitializeComponent();
+
+        // The panel works on the data set it is given rather than its own copy, so rows filled
+        // elsewhere show here without a reload.
+        this.dataSet = dataSource;
+        // Binding to the data set passed in replaces whatever source the designer set on the
+        // binding.
+        bindingData.DataSource = dataSource;
+    }
+
+    /// <summary>
+    /// Clean up any resources being used.
+    /// </summary>
+    /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+    protected override void Dispose(bool disposing)
+    {
+        if (disposing && (components != null))
+        {
+            components.Dispose();
+        }
+        base.Dispose(disposing);
+    }
+}

@@ -1,0 +1,50 @@
+using System.ComponentModel;
+using System.Data;
+using System.Windows.Forms;
+using System.Windows.Forms.DataVisualization.Charting;
+using ModemWatcher.Data;
+using ModemWatcher.CommonClasses;
+using ModemWatcher.Properties;
+using ModemWatcher.Messaging;
+
+/// <summary>
+/// Charts logged modem DSL statistics
+/// </summary>
+public sealed partial class ChartPanel : BaseUserControl
+{
+    private IContainer components;
+
+    private BindingSource bindingData;
+    private ModemWatcher.Data.DatabaseDataSetTableAdapters.LineStatsTableAdapter lineStatsTableAdapter;
+    private CheckBox radioDays;
+    public DatabaseDataSet DataSet;
+    private SaveFileDialog saveFileDialog1;
+    private CheckBox radioWeeks;
+    private Chart chart1;
+
+    /// <summary>
+    /// Initializes and binds chart for modem line statistics logged to database
+    /// </summary>
+    public ChartPanel(DatabaseDataSet dataSource)
+    {
+        InitializeComponent();
+
+        // This field is public, so other code can reach the same data set the chart is bound to.
+        this.DataSet = dataSource;
+        // The chart binds to the shared data set passed in, not to one of its own.
+        bindingData.DataSource = dataSource;
+    }
+
+    /// <summary>
+    /// Clean up any resources being used.
+    /// </summary>
+    /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+    protected override void Dispose(bool disposing)
+    {
+        if (disposing && (components != null))
+        {
+            components.Dispose();
+        }
+        base.Dispose(disposing);
+    }
+}
