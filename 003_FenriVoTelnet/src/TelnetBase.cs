@@ -123,6 +123,14 @@ namespace FenriVo.Telnet
         protected char[] delimiters = { '\r', '\n' };
         #endregion
 
+        #region Error messages
+        protected const string UserLoginReqd_Err = "Login Error: no user name was asked for";
+        protected const string PasswordReqd_Err = "Login Error: no password was asked for";
+        protected const string LoginFailed_NotRequested_Err = "Login Error: the modem did not ask for a password";
+        protected const string LoginFailed_BadPW_Err = "Login Error: the modem refused the password";
+        protected const string Connection_Not_Connected_Err = "Read Error: Telnet is disconnected";
+        #endregion
+
         #region Events;
 
         public event dResponseMessage MessageReturned;

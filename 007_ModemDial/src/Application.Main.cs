@@ -8,6 +8,7 @@ using ModemWatcher.Messaging;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using ModemWatcher.Properties;
+using ModemWatcher.ModemUserControls.ModemDial;
 
 /// <summary>
 /// Modem Watcher application main form.

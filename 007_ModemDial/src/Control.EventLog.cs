@@ -219,7 +219,6 @@ public sealed class MessageLogPanel : BaseUserControl
         // 
         this.bindingData.DataMember = StringTable.GetString(-239314712);
         this.bindingData.DataSource = this.dataSet;
-        this.bindingData.Sort = StringTable.GetString(-239314693);
         // 
         // dataSet
         // 

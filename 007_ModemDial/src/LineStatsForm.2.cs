@@ -7,7 +7,7 @@ using ModemWatcher.Data.DatabaseDataSetTableAdapters;
 using System.Data.SqlServerCe;
 using ModemWatcher.CommonClasses;
 using ModemWatcher.Messaging;
-using ModemWatcher.Messaging.StaticMessages;
+using static ModemWatcher.Messaging.StaticMessages;
 
 public sealed partial class LineStatsForm : BaseUserControl
 {
@@ -97,22 +97,22 @@ public sealed partial class LineStatsForm : BaseUserControl
     private void DisconnectRecordingObject()
     {
         timerAutoResetCounter.Enabled = false;
-        if (AppState.Recording.State == AppState.Recording.StateEnum.RecordingOn || AppState.Recording.State == AppState.Recording.StateEnum.RecordingStopping)
+        if (AppState.Recording.State == AppState.Recording.StateEnum.Started || AppState.Recording.State == AppState.Recording.StateEnum.Stopping)
         {
-            if (AppState.Recording.State == AppState.Recording.StateEnum.RecordingOn)
+            if (AppState.Recording.State == AppState.Recording.StateEnum.Started)
             {
                 AppAction.LogMessageAndPopUpRequest(m_StrRecordingIsOn);
                 AppState.Flags.WasRecordingWhenDisconnectIssued = true;
                 AppAction.StopRecording();
             }
-            else if (AppState.Recording.State == AppState.Recording.StateEnum.RecordingStopping)
+            else if (AppState.Recording.State == AppState.Recording.StateEnum.Stopping)
             {
                 AppAction.LogMessageAndPopUpRequest(m_StrRecordingIsOff);
                 AppState.Flags.WasRecordingWhenDisconnectIssued = false;
             }
             // Blocks the calling thread, polling every pause, until the worker finishes and the
             // state leaves RecordingStopping, so the modem is not disconnected mid-read.
-            while (AppState.Recording.State == AppState.Recording.StateEnum.RecordingStopping)
+            while (AppState.Recording.State == AppState.Recording.StateEnum.Stopping)
             {
                 FenriVo.CommonClasses.DateMethods.Pause(1);
             }
@@ -217,7 +217,7 @@ public sealed partial class LineStatsForm : BaseUserControl
     {
         // Waits until the modem reconnects before restarting the timer; this blocks whichever
         // thread called it, including the UI thread.
-        while(AppState.ADSL.State == AppState.ADSL.StateEnum.Reconnecting)
+        while(AppState.ADSL.State == AppState.ADSL.StateEnum.BeingReset)
         {
             FenriVo.CommonClasses.DateMethods.Pause(1);
         }
@@ -235,7 +235,7 @@ public sealed partial class LineStatsForm : BaseUserControl
             timerRecordData.Enabled = true;
             // Recording state is set to on before the first read starts, so a completed read finds
             // recording on and reschedules.
-            AppState.Recording.State = AppState.Recording.StateEnum.RecordingOn;
+            AppState.Recording.State = AppState.Recording.StateEnum.Started;
             // Takes the first reading at once instead of waiting a full interval.
             StartBackgroundWorker();
         }
@@ -517,7 +517,7 @@ public sealed partial class LineStatsForm : BaseUserControl
 
     public void ToggleRecording()
     {
-        if (AppState.Recording.State == AppState.Recording.StateEnum.RecordingOn)
+        if (AppState.Recording.State == AppState.Recording.StateEnum.Started)
         {
             timerRecordData.Enabled = false;
             if (bwRecording.IsBusy)
@@ -525,11 +525,11 @@ public sealed partial class LineStatsForm : BaseUserControl
                 // A running read is only asked to cancel; the state stays RecordingStopping until
                 // the worker completes and sets it to off.
                 bwRecording.CancelAsync();
-                AppState.Recording.State = AppState.Recording.StateEnum.RecordingStopping;
+                AppState.Recording.State = AppState.Recording.StateEnum.Stopping;
             }
-            else AppState.Recording.State = AppState.Recording.StateEnum.RecordingOff;
+            else AppState.Recording.State = AppState.Recording.StateEnum.Stopped;
         }
-        else if (AppState.Recording.State == AppState.Recording.StateEnum.RecordingOff)
+        else if (AppState.Recording.State == AppState.Recording.StateEnum.Stopped)
         {
             // Recording starts from a menu choice of interval; the RecordingStopping state falls
             // through and does nothing.
@@ -553,13 +553,13 @@ public sealed partial class LineStatsForm : BaseUserControl
             // modem reads.
             if (!bwRecording.IsBusy)
             {
-                AppState.RecordingThread.State = AppState.RecordingThread.StateEnum.Running;
+                AppState.RecordingThread.State = AppState.RecordingThread.StateEnum.Busy;
                 bwRecording.RunWorkerAsync();
             }
         }
         catch (Exception e)
         {
-            AppState.RecordingThread.State = AppState.RecordingThread.StateEnum.Stopped;
+            AppState.RecordingThread.State = AppState.RecordingThread.StateEnum.NotBusy;
             txtErrorMessage.Text = "Error Encountered Inside Recording Loop:\n" + e.Message + "\nStopping Recording at Read.";
             MessageLog.LogError("Error Encountered Inside Recording Loop:\n" + e.Message + "\nStopping Recording at Read.");
         }
@@ -568,7 +568,7 @@ public sealed partial class LineStatsForm : BaseUserControl
     {
         // A port-down message from the modem stops recording so polling pauses during the line
         // reset.
-        if (s.ToLower().Contains("adsl port down, auto reset") && AppState.Recording.State == AppState.Recording.StateEnum.RecordingOn) { AppAction.StopRecording(); }
+        if (s.ToLower().Contains("adsl port down, auto reset") && AppState.Recording.State == AppState.Recording.StateEnum.Started) { AppAction.StopRecording(); }
         HideResetStatus(s);
     }
 
@@ -589,7 +589,7 @@ public sealed partial class LineStatsForm : BaseUserControl
                 m_DataStats = _modemObj.GetDownStreamLineData();
                 // Connectivity is judged by whether the modem can reach this address; the result
                 // drives the auto-reset decision.
-                AppState.ADSL.State = _modemObj.IPExists("1.1.1.1") ? AppState.ADSL.StateEnum.ModemConnected : AppState.ADSL.StateEnum.ModemDisconnected;
+                AppState.ADSL.State = _modemObj.IPExists("1.1.1.1") ? AppState.ADSL.StateEnum.Up : AppState.ADSL.StateEnum.Down;
             }
             else
                 e.Cancel = true;
@@ -610,9 +610,9 @@ public sealed partial class LineStatsForm : BaseUserControl
     {
         try
         {
-            AppState.RecordingThread.State = AppState.RecordingThread.StateEnum.Stopped;
-            if (e.Cancelled){ AppState.Recording.State = AppState.Recording.StateEnum.RecordingOff; }
-            else if (AppState.App.State == AppState.App.StateEnum.App_Closed){ AppAction.CloseApplication(); }
+            AppState.RecordingThread.State = AppState.RecordingThread.StateEnum.NotBusy;
+            if (e.Cancelled){ AppState.Recording.State = AppState.Recording.StateEnum.Stopped; }
+            else if (AppState.App.State == AppState.App.StateEnum.TryingToClose){ AppAction.CloseApplication(); }
             else
             {
                 ReadingsToDataBaseAndDataSet();
@@ -635,18 +635,18 @@ public sealed partial class LineStatsForm : BaseUserControl
         {
             // Starts the countdown only on the first disconnected reading; later ones just report
             // that a reset is already pending.
-            if (AppState.ADSL.State == AppState.ADSL.StateEnum.ModemDisconnected && !timerAutoResetCounter.Enabled)
+            if (AppState.ADSL.State == AppState.ADSL.StateEnum.Down && !timerAutoResetCounter.Enabled)
             {
                 // Converts minutes to milliseconds; 5 minutes gives 300000 ms.
                 timerAutoResetCounter.Interval = m_ADSLStatus_Delay_min * 1000 * 60;
                 timerAutoResetCounter.Enabled = true;
                 AppAction.LogErrorAndPopUpRequest(m_Message_StartAutoReset + ModemWatcher.Properties.Settings.Default.ADSLAutoRestartPeriod_Min + m_Message_ADSLResetManual);
             }
-            else if (AppState.ADSL.State == AppState.ADSL.StateEnum.ModemDisconnected && timerAutoResetCounter.Enabled)
+            else if (AppState.ADSL.State == AppState.ADSL.StateEnum.Down && timerAutoResetCounter.Enabled)
             {
                 AppAction.LogErrorAndPopUpRequest("Already waiting to perform initial ADSL Line Reset");
             }
-            else if (AppState.ADSL.State == AppState.ADSL.StateEnum.ModemConnected && timerAutoResetCounter.Enabled)
+            else if (AppState.ADSL.State == AppState.ADSL.StateEnum.Up && timerAutoResetCounter.Enabled)
             {
                 AppAction.LogMessageAndPopUpRequest("Modem returned on-line, timer is being canceled");
                 timerAutoResetCounter.Enabled = false;

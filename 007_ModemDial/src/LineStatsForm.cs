@@ -38,7 +38,7 @@ public sealed partial class LineStatsForm : BaseUserControl
         // The polling connection and the reset driver are built from the same stored address, port
         // and password, and both are subscribed to login changes below so they stay in step.
         _modemObj = new Telnet_Zyxel_P_660HW_T(ModemWatcher.Properties.Settings.Default.Modem_TCPIP, ModemWatcher.Properties.Settings.Default.Modem_Port, ModemWatcher.Properties.Settings.Default.Modem_PW);
-        _ADSLResetDriver = new ADSLReset(ADSLReset.ResetOriginEnum.AutoReset, ModemWatcher.Properties.Settings.Default.Modem_TCPIP, ModemWatcher.Properties.Settings.Default.Modem_Port, ModemWatcher.Properties.Settings.Default.Modem_PW);
+        _ADSLResetDriver = new ADSLReset(ADSLReset.ResetOriginEnum.Auto, ModemWatcher.Properties.Settings.Default.Modem_TCPIP, ModemWatcher.Properties.Settings.Default.Modem_Port, ModemWatcher.Properties.Settings.Default.Modem_PW);
         m_StrRecordingIsOn = "Recording is on, press pause to suspend read operation to the modem after next read";
         m_StrRecordingIsOff = "Recording is off, press record to start read operation";
         // this call is required by the designer

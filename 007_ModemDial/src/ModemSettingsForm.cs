@@ -10,8 +10,7 @@ using Extensions;
 using ModemWatcher.CommonClasses;
 using ModemWatcher.Messaging;
 using Properties = ModemWatcher.Properties;
-using Messages = ModemWatcher.Messaging.StaticMessages.Messages;
-using Busy = ModemWatcher.Messaging.StaticMessages.Busy;
+using static ModemWatcher.Messaging.StaticMessages;
 
 public sealed class ModemSettingsForm : BaseUserControl
 {
@@ -370,7 +369,6 @@ public sealed class ModemSettingsForm : BaseUserControl
         this.txtADSLPeriod.ForeColor = System.Drawing.Color.Black;
         this.txtADSLPeriod.HidePromptOnLeave = true;
         this.txtADSLPeriod.Location = new System.Drawing.Point(353, 22);
-        this.txtADSLPeriod.Mask = StringTable.nh(-239320157);
         this.txtADSLPeriod.Name = StringTable.nh(-239320139);
         this.txtADSLPeriod.PromptChar = '-';
         this.txtADSLPeriod.Size = new System.Drawing.Size(33, 22);
@@ -444,7 +442,6 @@ public sealed class ModemSettingsForm : BaseUserControl
         this.txtPort.ForeColor = System.Drawing.Color.Black;
         this.txtPort.HidePromptOnLeave = true;
         this.txtPort.Location = new System.Drawing.Point(277, 19);
-        this.txtPort.Mask = StringTable.nh(-239317945);
         this.txtPort.Name = StringTable.nh(-239317926);
         this.txtPort.PromptChar = '-';
         this.txtPort.Size = new System.Drawing.Size(50, 22);
@@ -722,7 +719,7 @@ public sealed class ModemSettingsForm : BaseUserControl
 
     private void cmdTestConnection_Click(object sender, EventArgs e)
     {
-        if (AppState.Recording.State == AppState.Recording.StateEnum.Recording)
+        if (AppState.Recording.State == AppState.Recording.StateEnum.Started)
         {
             if (Messages.Info_YesNo(StringTable.nh(-239317253)) == DialogResult.Yes)
             {

@@ -82,7 +82,7 @@ namespace ModemWatcher.CommonClasses
             //First check if already resetting the modem, and exit here if it is
             if (Bworker.IsBusy)
             {
-                StaticMessages.Messages.Error("Already resetting ADSL");
+                ModemWatcher.Messaging.StaticMessages.Messages.Error("Already resetting ADSL");
                 return;
             }
 
@@ -91,7 +91,7 @@ namespace ModemWatcher.CommonClasses
 
             //Clear everything ready to shutdown
             AppAction.DisconnectRecordingObjectRequest();
-            while (TelnetBase.GlobalTelnetState != TelnetStateEnum.NotConnected)  FenriVo.CommonClasses.DateMethods.Pause(1);
+            while (TelnetBase.GlobalTelnetState != TelnetStateEnum.Disconnected)  FenriVo.CommonClasses.DateMethods.Pause(1);
 
             AppAction.LogMessageAndPopUpRequest(MessageHeader + "" + ResetOrigin.Desc() + "");
 

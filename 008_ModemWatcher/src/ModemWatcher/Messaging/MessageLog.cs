@@ -1,7 +1,8 @@
 using System;
 using ModemWatcher.CommonClasses;
 using ModemWatcher.Data;
-using StaticMessages;
+using DatabaseDataSetTableAdapters = ModemWatcher.Data.DatabaseDataSetTableAdapters;
+using static ModemWatcher.Messaging.StaticMessages;
 
 namespace ModemWatcher.Messaging
 {

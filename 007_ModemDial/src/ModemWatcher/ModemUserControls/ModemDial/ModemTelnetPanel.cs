@@ -2,7 +2,7 @@ using FenriVo.Telnet;
 using ModemWatcher.CommonClasses;
 using ModemWatcher.Data;
 using ModemWatcher.Messaging;
-using ModemWatcher.Messaging.StaticMessages;
+using static ModemWatcher.Messaging.StaticMessages;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
@@ -42,7 +42,7 @@ namespace ModemWatcher.ModemUserControls.ModemDial
       // the app.
       AppAction.UpdateSettings_LoginDetailsChanged += new dUpdateSettings_LoginDetailsChanged(this.telnet.Update_ConnectionProperties);
       // The panel starts disconnected; the first query or the status button opens the session.
-      this.telnetState = TelnetStateEnum.ReadyForConnection;
+      this.telnetState = TelnetStateEnum.Disconnected;
       this.telnet.MessageReturned += new dResponseMessage(this.OnMessageReturned);
       this.telnet.ErrorRaised += new dResponseMessage(this.OnErrorRaised);
       this.telnet.Connected += new dResponseMessage(this.OnConnected);
@@ -60,7 +60,7 @@ namespace ModemWatcher.ModemUserControls.ModemDial
     /// </summary>
     public void ResetOutput()
     {
-      if (this.telnet != null && (this.telnetState == TelnetStateEnum.ConnectionEstablished || this.telnetState == TelnetStateEnum.Ready))
+      if (this.telnet != null && (this.telnetState == TelnetStateEnum.Connected || this.telnetState == TelnetStateEnum.Connected))
       {
         this.telnet.Disconnect();
       }
@@ -87,28 +87,28 @@ namespace ModemWatcher.ModemUserControls.ModemDial
     /// </summary>
     private void GetChannelData_Click(object obj, EventArgs e)
     {
-      if ((this.telnetState == TelnetStateEnum.ReadyForConnection && this.PrepareConnection()) || this.telnetState == TelnetStateEnum.ConnectionEstablished)
+      if ((this.telnetState == TelnetStateEnum.Disconnected && this.PrepareConnection()) || this.telnetState == TelnetStateEnum.Connected)
       {
         this.telnet.GetChannelData();
       }
     }
     private void GetLineData_Click(object obj, EventArgs e)
     {
-      if ((this.telnetState == TelnetStateEnum.ReadyForConnection && this.PrepareConnection()) || this.telnetState == TelnetStateEnum.ConnectionEstablished)
+      if ((this.telnetState == TelnetStateEnum.Disconnected && this.PrepareConnection()) || this.telnetState == TelnetStateEnum.Connected)
       {
         this.telnet.GetDownStreamLineData();
       }
     }
     private void GetSyncStatus_Click(object obj, EventArgs e)
     {
-      if ((this.telnetState == TelnetStateEnum.ReadyForConnection && this.PrepareConnection()) || this.telnetState == TelnetStateEnum.ConnectionEstablished)
+      if ((this.telnetState == TelnetStateEnum.Disconnected && this.PrepareConnection()) || this.telnetState == TelnetStateEnum.Connected)
       {
         this.telnet.GetADSLSyncStatus();
       }
     }
     private void ResetAdsl_Click(object obj, EventArgs e)
     {
-      if ((this.telnetState == TelnetStateEnum.ReadyForConnection && this.PrepareConnection()) || this.telnetState == TelnetStateEnum.ConnectionEstablished)
+      if ((this.telnetState == TelnetStateEnum.Disconnected && this.PrepareConnection()) || this.telnetState == TelnetStateEnum.Connected)
       {
         this.telnet.ResetADSL();
       }
@@ -119,7 +119,7 @@ namespace ModemWatcher.ModemUserControls.ModemDial
     /// </summary>
     private void ExecuteCommand_Click(object obj, EventArgs e)
     {
-      if ((this.telnetState == TelnetStateEnum.ReadyForConnection && this.PrepareConnection()) || this.telnetState == TelnetStateEnum.ConnectionEstablished)
+      if ((this.telnetState == TelnetStateEnum.Disconnected && this.PrepareConnection()) || this.telnetState == TelnetStateEnum.Connected)
       {
         this.txtOutbound.Clear();
         // Blank, whitespace-only, or commands shorter than three characters are not sent.
@@ -135,14 +135,14 @@ namespace ModemWatcher.ModemUserControls.ModemDial
     /// </summary>
     private void ToggleConnection()
     {
-      if (this.telnetState == TelnetStateEnum.ReadyForConnection)
+      if (this.telnetState == TelnetStateEnum.Disconnected)
       {
         this.telnet.Connect();
-        this.telnetState = TelnetStateEnum.ConnectionEstablished;
+        this.telnetState = TelnetStateEnum.Connected;
         return;
       }
       this.telnet.Disconnect();
-      this.telnetState = TelnetStateEnum.ReadyForConnection;
+      this.telnetState = TelnetStateEnum.Disconnected;
     }
     /// <summary>
     /// Toggles the connection. The yes/no result is not needed here.
@@ -158,7 +158,7 @@ namespace ModemWatcher.ModemUserControls.ModemDial
     /// </summary>
     private bool PrepareConnection()
     {
-      if (AppState.Recording.State == AppState.Recording.StateEnum.Recording)
+      if (AppState.Recording.State == AppState.Recording.StateEnum.Started)
       {
         if (Messages.Info_YesNo(StringTable.nh(-239318788)) == DialogResult.Yes)
         {
@@ -229,7 +229,7 @@ namespace ModemWatcher.ModemUserControls.ModemDial
       // actually reports.
       this.btnStatus.Text = StringTable.nh(-239318924);
       MessageLog.LogEvent(s);
-      this.telnetState = TelnetStateEnum.ConnectionEstablished;
+      this.telnetState = TelnetStateEnum.Connected;
     }
     private void OnDisconnected(string s)
     {
@@ -240,7 +240,7 @@ namespace ModemWatcher.ModemUserControls.ModemDial
       }
       this.btnStatus.Text = StringTable.nh(-239318974);
       MessageLog.LogEvent(s);
-      this.telnetState = TelnetStateEnum.ReadyForConnection;
+      this.telnetState = TelnetStateEnum.Disconnected;
     }
     private void OnLoggingIn(string s)
     {
