@@ -1,0 +1,202 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Threading;
+using System.Windows.Forms;
+using FenriVo.Messaging;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace ModemWatcher.Tests
+{
+    /// <summary>
+    /// One Windows Forms thread for every test, as the program has one. Modal boxes that open on
+    /// it are answered by a timer: each box's text is kept in Shown and it is closed with the
+    /// next queued answer (OK, or No for a Yes/No box, when none is queued).
+    /// </summary>
+    public static class Ui
+    {
+        static Control marshal;
+        public static readonly List<string> Shown = new List<string>();
+        static readonly Queue<DialogResult> answers = new Queue<DialogResult>();
+        static readonly Queue<Action<Form>> fileAnswers = new Queue<Action<Form>>();
+
+        static Ui()
+        {
+            ManualResetEvent ready = new ManualResetEvent(false);
+            Thread thread = new Thread(() =>
+            {
+                marshal = new Control();
+                marshal.CreateControl();
+                System.Windows.Forms.Timer answerer = new System.Windows.Forms.Timer { Interval = 100 };
+                answerer.Tick += (s, e) => AnswerOpenBoxes();
+                answerer.Start();
+                ready.Set();
+                Application.Run();
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true;
+            thread.Start();
+            ready.WaitOne();
+        }
+
+        static void AnswerOpenBoxes()
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+            {
+                if (form is FormBaseMessageBox box && box.Visible && box.Modal)
+                {
+                    lock (Shown) Shown.Add(Field<Label>(box, "labelMessage").Text);
+                    Button ok = Field<Button>(box, "btOK"), cancel = Field<Button>(box, "btCancel");
+                    DialogResult answer = answers.Count > 0 ? answers.Dequeue() : DialogResult.None;
+                    (answer == DialogResult.Yes || answer == DialogResult.OK || (answer == DialogResult.None && !cancel.Visible) ? ok : cancel).PerformClick();
+                }
+                else if (form.GetType().Name == "DialogForm" && form.Visible && fileAnswers.Count > 0)
+                {
+                    fileAnswers.Dequeue()(form);
+                }
+            }
+        }
+
+        /// <summary>The next message box is answered with this.</summary>
+        public static void Answer(DialogResult answer)
+        {
+            Run(() => answers.Enqueue(answer));
+        }
+
+        /// <summary>The next file dialog of the given SaveFileDialog is answered with the path.</summary>
+        public static void AnswerSaveFile(SaveFileDialog dialog, string path)
+        {
+            Run(() => fileAnswers.Enqueue(form =>
+            {
+                Field<ComboBox>(dialog, "fileNameComboBox").Text = path;
+                Field<Button>(dialog, "openSaveButton").PerformClick();
+            }));
+        }
+
+        public static List<string> TakeShown()
+        {
+            lock (Shown)
+            {
+                List<string> taken = Shown.ToList();
+                Shown.Clear();
+                return taken;
+            }
+        }
+
+        public static void Run(Action action)
+        {
+            Run<object>(() => { action(); return null; });
+        }
+
+        public static T Run<T>(Func<T> func)
+        {
+            T result = default(T);
+            Exception error = null;
+            marshal.Invoke(new Action(() =>
+            {
+                try { result = func(); }
+                catch (Exception ex) { error = ex; }
+            }));
+            if (error != null)
+                ExceptionDispatchInfo.Capture(error).Throw();
+            return result;
+        }
+
+        /// <summary>Keeps the Windows Forms thread's messages flowing until the condition holds.</summary>
+        public static void WaitUntil(Func<bool> condition, int seconds = 30)
+        {
+            DateTime until = DateTime.Now.AddSeconds(seconds);
+            bool met = Run(() =>
+            {
+                while (!condition())
+                {
+                    if (DateTime.Now > until)
+                        return false;
+                    Application.DoEvents();
+                    Thread.Sleep(20);
+                }
+                return true;
+            });
+            Assert.True(met, "timed out waiting");
+        }
+
+        public static T Field<T>(object owner, string name)
+        {
+            for (Type type = owner.GetType(); type != null; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public);
+                if (field != null)
+                    return (T)field.GetValue(owner);
+            }
+            throw new MissingFieldException(owner.GetType().Name, name);
+        }
+
+        public static void Call(object owner, string name, params object[] args)
+        {
+            owner.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(owner, args);
+        }
+
+        /// <summary>Clicks a designer button or menu item of the control, by field name.</summary>
+        public static void Click(object owner, string name)
+        {
+            object item = Field<object>(owner, name);
+            if (item is Button button)
+                button.PerformClick();
+            else if (item is ToolStripItem menuItem)
+                menuItem.PerformClick();
+            else if (item is LinkLabel link)
+                Call(owner, name + "_LinkClicked", link, new LinkLabelLinkClickedEventArgs(null));
+            else
+                Call(item, "OnClick", EventArgs.Empty);
+        }
+    }
+
+    /// <summary>
+    /// The modem stand-in, run in this process on a free port, with its own line file; the
+    /// program's modem settings point at it.
+    /// </summary>
+    public sealed class Modem
+    {
+        public const string Password = "1234";
+        public readonly int Port;
+        public readonly string LineFile;
+
+        public Modem()
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            Port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            LineFile = Path.Combine(Path.GetTempPath(), "modem-line-" + Port + ".txt");
+            SetLine(8128, 12, 30, true);
+            Thread thread = new Thread(() => ModemStandIn.Main(new[] { Port.ToString(), Password, LineFile })) { IsBackground = true };
+            thread.Start();
+            for (int i = 0; i < 50; i++)
+            {
+                try { using (new TcpClient("127.0.0.1", Port)) break; }
+                catch (SocketException) { Thread.Sleep(100); }
+            }
+            ModemWatcher.Properties.Settings settings = ModemWatcher.Properties.Settings.Default;
+            settings.Modem_TCPIP = "127.0.0.1";
+            settings.Modem_Port = Port;
+            settings.Modem_PW = Password;
+        }
+
+        public void SetLine(int speed, int noise, int attenuation, bool up)
+        {
+            File.WriteAllText(LineFile, "speed=" + speed + "\nnoise=" + noise + "\nattenuation=" + attenuation + "\nup=" + (up ? "true" : "false") + "\n");
+        }
+
+        public bool LineIsUp()
+        {
+            return File.ReadAllText(LineFile).Contains("up=true");
+        }
+    }
+}
