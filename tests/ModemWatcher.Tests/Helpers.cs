@@ -27,8 +27,11 @@ namespace ModemWatcher.Tests
         static readonly Queue<DialogResult> answers = new Queue<DialogResult>();
         static readonly Queue<Action<Form>> fileAnswers = new Queue<Action<Form>>();
 
-        static Ui()
+        /// <summary>Starts the thread on first use (not in a static constructor, which it would wait for).</summary>
+        static void Start()
         {
+            if (marshal != null)
+                return;
             ManualResetEvent ready = new ManualResetEvent(false);
             Thread thread = new Thread(() =>
             {
@@ -97,6 +100,7 @@ namespace ModemWatcher.Tests
 
         public static T Run<T>(Func<T> func)
         {
+            lock (answers) Start();
             T result = default(T);
             Exception error = null;
             marshal.Invoke(new Action(() =>
