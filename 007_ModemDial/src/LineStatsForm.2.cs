@@ -170,10 +170,11 @@ public sealed partial class LineStatsForm : BaseUserControl
     {
         if (txtErrorMessage.InvokeRequired)
         {
-            txtErrorMessage.Invoke(new dActions(delegate { txtErrorMessage.Text = s; }));
+            txtErrorMessage.Invoke(new dActions(delegate { ShowErrorMessage(s); }));
             return;
         }
         txtErrorMessage.Text = s;
+        panelErrorInfo.Visible = true;
     }
     private void ShowResetStatus(string s)
     {

@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Forms;
 using FenriVo.Telnet;
 using ModemWatcher.Data;
@@ -43,6 +44,9 @@ public sealed partial class LineStatsForm : BaseUserControl
         m_StrRecordingIsOff = "Recording is off, press record to start read operation";
         // this call is required by the designer
         InitializeComponent();
+        // The reading thread shows these hidden controls; their windows are made here, on the
+        // form's thread, as Mono's InvokeRequired is false for a control with no window yet.
+        IntPtr windows = panelResetStatus.Handle + (int)txtErrorMessage.Handle;
         // These handlers are attached after InitializeComponent because they touch
         // designer-created controls such as btnRecording and the timers.
         AppState.Recording.Started += new AppState.dAppState_VoidVoid(OnRecordingStarted);

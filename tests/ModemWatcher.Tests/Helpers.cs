@@ -169,6 +169,7 @@ namespace ModemWatcher.Tests
     public sealed class Modem
     {
         public const string Password = "1234";
+        public static readonly Modem Shared = new Modem();
         public readonly int Port;
         public readonly string LineFile;
 
@@ -187,10 +188,6 @@ namespace ModemWatcher.Tests
                 try { using (new TcpClient("127.0.0.1", Port)) break; }
                 catch (SocketException) { Thread.Sleep(100); }
             }
-            ModemWatcher.Properties.Settings settings = ModemWatcher.Properties.Settings.Default;
-            settings.Modem_TCPIP = "127.0.0.1";
-            settings.Modem_Port = Port;
-            settings.Modem_PW = Password;
         }
 
         public void SetLine(int speed, int noise, int attenuation, bool up)
@@ -201,6 +198,106 @@ namespace ModemWatcher.Tests
         public bool LineIsUp()
         {
             return File.ReadAllText(LineFile).Contains("up=true");
+        }
+    }
+}
+
+namespace ModemWatcher.Tests
+{
+    /// <summary>
+    /// The program as Program.Main builds it: a new database, then one main window for all tests
+    /// (its views hang on app-wide events for the program's life), with the saved settings reset
+    /// and the modem settings pointing at the shared stand-in.
+    /// </summary>
+    public static class App
+    {
+        static MainForm form;
+
+        public static MainForm Form
+        {
+            get
+            {
+                lock (typeof(App))
+                {
+                    if (form == null)
+                    {
+                        ModemWatcher.Properties.Settings settings = ModemWatcher.Properties.Settings.Default;
+                        settings.Reset();
+                        settings.Modem_Port = Modem.Shared.Port;
+                        File.Delete(Database);
+                        form = Ui.Run(() =>
+                        {
+                            Program.CreateDatabaseIfMissing();
+                            MainForm created = new MainForm();
+                            created.Show();
+                            return created;
+                        });
+                        Ui.WaitUntil(() => Content.Count > 0);
+                    }
+                    return form;
+                }
+            }
+        }
+
+        public static string Database
+        {
+            get { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ModemWatcher.sdf"); }
+        }
+
+        public static T View<T>(string name)
+        {
+            return Ui.Field<T>(Form, name);
+        }
+
+        public static Control.ControlCollection Content
+        {
+            get { return Ui.Field<Panel>(form, "panel_Content").Controls; }
+        }
+
+        /// <summary>The folder the updater and the settings take as the program's own.</summary>
+        public static string ProgramFolder
+        {
+            get { return Path.GetDirectoryName(Application.ExecutablePath); }
+        }
+
+        public static int Count(string sql)
+        {
+            using (var connection = new Mono.Data.Sqlite.SqliteConnection("Data Source=" + Database))
+            using (var command = new Mono.Data.Sqlite.SqliteCommand(sql, connection))
+            {
+                connection.Open();
+                return Convert.ToInt32(command.ExecuteScalar());
+            }
+        }
+
+        public static void Execute(string sql)
+        {
+            using (var connection = new Mono.Data.Sqlite.SqliteConnection("Data Source=" + Database))
+            using (var command = new Mono.Data.Sqlite.SqliteCommand(sql, connection))
+            {
+                connection.Open();
+                command.ExecuteNonQuery();
+            }
+        }
+
+        /// <summary>
+        /// Removes from the app-wide events every handler of the given objects, so a view a test
+        /// made for itself does not answer later requests.
+        /// </summary>
+        public static void Detach(params object[] owners)
+        {
+            foreach (Type type in new[] { typeof(CommonClasses.AppAction), typeof(CommonClasses.AppState.Recording), typeof(CommonClasses.AppState.ADSL) })
+            {
+                foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.NonPublic).Where(f => typeof(Delegate).IsAssignableFrom(f.FieldType)))
+                {
+                    Delegate handlers = (Delegate)field.GetValue(null);
+                    if (handlers == null)
+                        continue;
+                    foreach (Delegate handler in handlers.GetInvocationList().Where(h => owners.Contains(h.Target)))
+                        handlers = Delegate.Remove(handlers, handler);
+                    field.SetValue(null, handlers);
+                }
+            }
         }
     }
 }

@@ -10,7 +10,7 @@ namespace ModemWatcher.Tests
 {
     public class TelnetTests
     {
-        static readonly Modem modem = new Modem();
+        static readonly Modem modem = Modem.Shared;
 
         Telnet_Zyxel_P_660HW_T LoggedIn()
         {

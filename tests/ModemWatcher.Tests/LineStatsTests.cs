@@ -1,0 +1,306 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using FenriVo.Telnet;
+using ModemWatcher.CommonClasses;
+using ModemWatcher.Data;
+using ModemWatcher.Data.DatabaseDataSetTableAdapters;
+using ModemWatcher.Messaging;
+using Xunit;
+using static ModemWatcher.CommonClasses.AppState;
+
+namespace ModemWatcher.Tests
+{
+    /// <summary>
+    /// The line statistics view as the main window holds it, reading from the modem stand-in.
+    /// </summary>
+    public class LineStatsTests
+    {
+        readonly LineStatsForm stats = App.View<LineStatsForm>("View_LineStats");
+        readonly Modem modem = Modem.Shared;
+
+        T Field<T>(string name) { return Ui.Field<T>(stats, name); }
+
+        DatabaseDataSet.LineStatsDataTable Table { get { return Field<DatabaseDataSet>("RecordDataObj").LineStats; } }
+
+        ViewMode CurrentView { get { return Field<ViewMode>("m_CurrentView"); } }
+
+        void StartRecording()
+        {
+            Ui.Run(() => Ui.Click(stats, "btnRecording"));
+            Assert.True(Ui.Run(() => Field<ContextMenuStrip>("menuStrip1").Visible));
+            Ui.Run(() => Ui.Click(stats, "miSpeedCheck30S"));
+            Assert.Equal(Recording.StateEnum.Started, Recording.State);
+        }
+
+        void StopRecording()
+        {
+            Ui.Run(() => Ui.Click(stats, "btnRecording"));
+            Ui.WaitUntil(() => Recording.State == Recording.StateEnum.Stopped);
+        }
+
+        int WaitForReading()
+        {
+            int before = App.Count("select count(*) from LineStats");
+            Ui.WaitUntil(() => App.Count("select count(*) from LineStats") > before, 60);
+            Ui.WaitUntil(() => stats.IsIdle());
+            return before + 1;
+        }
+
+        void AddReadings(int count)
+        {
+            LineStatsTableAdapter adapter = new LineStatsTableAdapter();
+            for (int i = 0; i < count; i++)
+                adapter.Insert(new DateTime(2026, 1, 1).AddMinutes(i), 1000 + i, 10, 30, Guid.NewGuid(), 1);
+        }
+
+        [Fact]
+        public void RecordingReadsTheModemAtTheChosenIntervalAndStops()
+        {
+            modem.SetLine(7000, 10, 35, true);
+            StartRecording();
+            // Pressed again while the first read runs: that read is cancelled.
+            Ui.Run(() => Ui.Click(stats, "btnRecording"));
+            Assert.Equal(Recording.StateEnum.Stopping, Recording.State);
+            Assert.False(Ui.Run(() => Field<Button>("btnRecording").Enabled));
+            Ui.WaitUntil(() => Recording.State == Recording.StateEnum.Stopped);
+            Assert.Equal("Recording", Ui.Run(() => Field<Button>("btnRecording").Text));
+
+            StartRecording();
+            WaitForReading();
+            Assert.Equal(new[] { "7000", "10", "35" }, Ui.Run(() => new[] { "txtSpeed", "txtNoise", "txtAttenuation" }.Select(n => Field<TextBox>(n).Text).ToArray()));
+            DatabaseDataSet.LineStatsRow last = Table[Table.Count - 1];
+            Assert.Equal(new[] { 7000, 10, 35, 1 }, new[] { last.Latency, last.SNR, last.Attenuation, last.DataType });
+            Assert.DoesNotContain(Table.Rows.Cast<DatabaseDataSet.LineStatsRow>(), r => r.DataType == 2);
+            Assert.Equal(1, App.Count("select count(*) from LineStats where Latency = 7000"));
+            Assert.Equal(30000, Field<Timer>("timerRecordData").Interval);
+            Assert.True(Ui.Run(() => Field<Timer>("timerRecordData").Enabled));
+            Assert.Equal("7000 kbps, noise 10 dB, attenuation 35 dB", Ui.Field<NotifyIcon>(App.Form, "trayIcon").Text);
+
+            StopRecording();
+            Assert.False(Ui.Run(() => Field<Timer>("timerRecordData").Enabled));
+            modem.SetLine(8128, 12, 30, true);
+        }
+
+        [Fact]
+        public void ViewMenuShowsEachViewAndReloadsTheLog()
+        {
+            Ui.Run(() => Ui.Click(stats, "miViewLineStats"));
+            Assert.Equal(ViewMode.LineStats, CurrentView);
+            Assert.Equal(0, Ui.Run(() => Field<Panel>("panelMainPanel").Controls.GetChildIndex(Field<LineStatsPanel>("_lineStatsPanel"))));
+
+            MessageLog.LogEvent("shown when the log is opened");
+            Ui.Run(() => Ui.Click(stats, "miViewMessageLog"));
+            Assert.Equal(ViewMode.MessageLog, CurrentView);
+            MessageLogPanel log = Field<MessageLogPanel>("_messageLogPanel");
+            Assert.Contains(Ui.Field<DatabaseDataSet>(log, "dataSet").MessageLog.Rows.Cast<DatabaseDataSet.MessageLogRow>(), r => r.LogMessage == "shown when the log is opened");
+
+            Ui.Run(() => Ui.Click(stats, "miViewChart"));
+            Assert.Equal(ViewMode.Chart, CurrentView);
+        }
+
+        [Fact]
+        public void LoadMenuLoadsAllTheLatest100OrNone()
+        {
+            AddReadings(120);
+            int all = App.Count("select count(*) from LineStats");
+            Ui.Run(() => Ui.Click(stats, "miViewMessageLog"));
+            Ui.Run(() => Ui.Click(stats, "miLoadAll"));
+            Assert.Equal(all, Table.Count);
+            Assert.Equal(ViewMode.Chart, CurrentView);
+
+            Ui.Run(() => Ui.Click(stats, "miLoadLast100"));
+            Assert.Equal(100, Table.Count);
+            Assert.True(Table[0].StatsDate <= Table[99].StatsDate);
+
+            Ui.Run(() => Ui.Click(stats, "miLoadNone"));
+            Assert.Equal(1, Table.Count);
+            Assert.Equal(2, Table[0].DataType);
+        }
+
+        [Fact]
+        public void ClearMenuDeletesOnlyAfterYes()
+        {
+            AddReadings(120);
+            Ui.Answer(DialogResult.No);
+            Ui.Run(() => Ui.Click(stats, "miClearLog"));
+            Assert.True(App.Count("select count(*) from LineStats") >= 120);
+
+            Ui.Answer(DialogResult.Yes);
+            Ui.Run(() => Ui.Click(stats, "miClearLastNPoints"));
+            Assert.Equal(100, App.Count("select count(*) from LineStats"));
+            Assert.Equal(100, Table.Count);
+            Assert.Equal(1, App.Count("select count(*) from LineStats where Latency = 1119"));
+
+            Ui.Answer(DialogResult.Yes);
+            Ui.Run(() => Ui.Click(stats, "miClearLog"));
+            Assert.Equal(0, App.Count("select count(*) from LineStats"));
+            Assert.Equal(1, Table.Count);
+            Assert.Equal(2, Table[0].DataType);
+        }
+
+        [Fact]
+        public void LogButtonExportsTheViewShown()
+        {
+            string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "export-" + Guid.NewGuid().ToString("N"))).FullName;
+            AddReadings(3);
+            Ui.Run(() => Ui.Click(stats, "miLoadAll"));
+
+            Ui.AnswerSaveFile(Ui.Field<SaveFileDialog>(Field<ChartPanel>("_chartPanel"), "saveFileDialog1"), Path.Combine(folder, "chart.png"));
+            Ui.Run(() => Ui.Click(stats, "btnViewer"));
+            Assert.Equal(new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G' }, File.ReadAllBytes(Path.Combine(folder, "chart.png")).Take(4));
+
+            Ui.Run(() => Ui.Click(stats, "miViewLineStats"));
+            LineStatsPanel grid = Field<LineStatsPanel>("_lineStatsPanel");
+            Ui.AnswerSaveFile(Ui.Field<SaveFileDialog>(grid, "saveFileDialog1"), Path.Combine(folder, "readings.txt"));
+            Ui.Run(() => Ui.Click(stats, "btnViewer"));
+            string[] lines = File.ReadAllLines(Path.Combine(folder, "readings.txt"));
+            Assert.Equal(Table.Count, lines.Length);
+            Assert.Contains(lines, l => l.EndsWith(";   1002;   10;   30"));
+
+            Ui.Run(() => Ui.Click(stats, "miViewChart"));
+        }
+
+        [Fact]
+        public void ChartDaysAndWeeksLimitThePlottedReadings()
+        {
+            ChartPanel chart = Field<ChartPanel>("_chartPanel");
+            var series = Ui.Field<System.Windows.Forms.DataVisualization.Charting.Chart>(chart, "chart1").Series[0];
+            AddReadings(2);
+            new LineStatsTableAdapter().Insert(DateTime.Now.AddDays(-3), 2000, 10, 30, Guid.NewGuid(), 1);
+            new LineStatsTableAdapter().Insert(DateTime.Now.AddHours(-1), 3000, 10, 30, Guid.NewGuid(), 1);
+            Ui.Run(() => Ui.Click(stats, "miLoadAll"));
+            var chart1 = Ui.Field<System.Windows.Forms.DataVisualization.Charting.Chart>(chart, "chart1");
+            Assert.Equal(Table.Count, chart1.PointsOf(series).Count);
+            Ui.Run(() => Ui.Field<CheckBox>(chart, "radioWeeks").Checked = true);
+            Assert.Equal(new float[] { 2000, 3000 }, chart1.PointsOf(series).Select(p => p.Y).Where(y => y >= 2000));
+            Assert.DoesNotContain(chart1.PointsOf(series), p => p.Y == 1000);
+            Ui.Run(() => Ui.Field<CheckBox>(chart, "radioDays").Checked = true);
+            Assert.False(Ui.Field<CheckBox>(chart, "radioWeeks").Checked);
+            Assert.Equal(new float[] { 3000 }, chart1.PointsOf(series).Select(p => p.Y).Where(y => y >= 2000));
+            Ui.Run(() => Ui.Field<CheckBox>(chart, "radioDays").Checked = false);
+            Assert.Equal(Table.Count, chart1.PointsOf(series).Count);
+        }
+
+        [Fact]
+        public void LineDownStartsTheAutoResetCountdownLineUpCancelsIt()
+        {
+            ModemWatcher.Properties.Settings.Default.ADSLAutoRestartPeriod_Min = 1;
+            AppAction.UpdateSettings_ADSLAutoRestart(true, 1);
+            Timer countdown = Field<Timer>("timerAutoResetCounter");
+            modem.SetLine(0, 0, 0, false);
+            StartRecording();
+            WaitForReading();
+            Assert.Equal(ADSL.StateEnum.Down, ADSL.State);
+            Assert.True(Ui.Run(() => countdown.Enabled));
+            Assert.Equal(60000, countdown.Interval);
+            Assert.Equal(1, App.Count("select count(*) from MessageLog where LogType = 1 and LogMessage = 'Starting auto-reset in 1 minutes'"));
+
+            modem.SetLine(8128, 12, 30, true);
+            WaitForReading();
+            Assert.False(Ui.Run(() => countdown.Enabled));
+            Assert.Equal(1, App.Count("select count(*) from MessageLog where LogMessage = 'Modem returned on-line, timer is being canceled'"));
+
+            // The countdown running out: the reset stops recording, resets the line over Telnet,
+            // and sets recording to start again five minutes later.
+            modem.SetLine(0, 0, 0, false);
+            WaitForReading();
+            Assert.True(Ui.Run(() => countdown.Enabled));
+            Ui.Run(() => Ui.Call(stats, "timerAutoResetCounter_Tick", countdown, EventArgs.Empty));
+            Assert.False(countdown.Enabled);
+            Assert.Equal(Recording.StateEnum.Stopped, Recording.State);
+            ADSLReset reset = Field<ADSLReset>("_ADSLResetDriver");
+            Ui.WaitUntil(() => ADSL.State == ADSL.StateEnum.NotMonitored && !Ui.Field<System.ComponentModel.BackgroundWorker>(reset, "Bworker").IsBusy, 60);
+            Assert.True(modem.LineIsUp());
+            Assert.True(Flags.WasRecordingWhenDisconnectIssued);
+            System.Timers.Timer restart = Ui.Field<System.Timers.Timer>(reset, "timer_Restart");
+            Assert.True(restart.Enabled);
+            Assert.Equal(300000, restart.Interval);
+
+            Ui.Run(() => Ui.Call(reset, "timer_Restart_Elapsed", restart, null));
+            Assert.Equal(Recording.StateEnum.Started, Recording.State);
+            Assert.False(restart.Enabled);
+            StopRecording();
+            AppAction.UpdateSettings_ADSLAutoRestart(false, 5);
+            ModemWatcher.Properties.Settings.Default.ADSLAutoRestartPeriod_Min = 5;
+        }
+
+        [Fact]
+        public void ARefusedPasswordShowsInTheErrorBoxAndTheLogWhileRecordingGoesOn()
+        {
+            AppAction.UpdateSettings_LoginDetails("127.0.0.1", modem.Port, "wrong");
+            try
+            {
+                StartRecording();
+                WaitForReading();
+                Assert.True(Ui.Run(() => Field<Panel>("panelErrorInfo").Visible));
+                Assert.NotEmpty(Ui.Run(() => Field<TextBox>("txtErrorMessage").Text));
+                Assert.True(App.Count("select count(*) from MessageLog where LogType = 1 and LogMessage = 'Login Error: the modem refused the password'") > 0);
+                Assert.Equal(Recording.StateEnum.Started, Recording.State);
+                StopRecording();
+            }
+            finally
+            {
+                AppAction.UpdateSettings_LoginDetails("127.0.0.1", modem.Port, Modem.Password);
+            }
+        }
+
+        [Fact]
+        public void ADatabaseThatIsNoDatabaseIsRepairedAtStart()
+        {
+            MainForm form = App.Form;
+            string backup = App.Database + ".bak";
+            File.Copy(App.Database, backup, true);
+            Mono.Data.Sqlite.SqliteConnection.ClearAllPools();
+            File.WriteAllText(App.Database, "this is no database at all, just some text that is long enough to be read");
+            bool closeAsked = false;
+            FormClosingEventHandler keepOpen = (s, e) => { closeAsked = true; e.Cancel = true; };
+            Ui.TakeShown();
+            try
+            {
+                Ui.Run(() => form.FormClosing += keepOpen);
+                LineStatsForm started = Ui.Run(() => new LineStatsForm());
+                App.Detach(started, Ui.Field<object>(started, "_modemObj"), Ui.Field<object>(started, "_ADSLResetDriver"));
+                Assert.StartsWith("File may have been corrupted", Ui.TakeShown().Single());
+                Assert.True(closeAsked);
+                Assert.False(File.Exists(App.Database));
+                Assert.True(File.Exists(App.Database + ".corrupt"));
+
+                Program.CreateDatabaseIfMissing();
+                Assert.Equal(0, App.Count("select count(*) from LineStats"));
+            }
+            finally
+            {
+                Ui.Run(() => form.FormClosing -= keepOpen);
+                typeof(MainForm).GetField("exiting", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(form, false);
+                AppState.App.State = AppState.App.StateEnum.Running;
+                Mono.Data.Sqlite.SqliteConnection.ClearAllPools();
+                File.Copy(backup, App.Database, true);
+            }
+        }
+
+        [Fact]
+        public void EventsReachTheMessageLogAndTheEventLogViewActsOnIt()
+        {
+            AppAction.LogMessageAndPopUpRequest("an event");
+            AppAction.LogErrorRequest("an error");
+            Assert.Equal(1, App.Count("select count(*) from MessageLog where LogType = 0 and LogMessage = 'an event'"));
+            Assert.Equal(1, App.Count("select count(*) from MessageLog where LogType = 1 and LogMessage = 'an error'"));
+
+            MessageLogPanel log = Field<MessageLogPanel>("_messageLogPanel");
+            DatabaseDataSet.MessageLogDataTable shown = Ui.Field<DatabaseDataSet>(log, "dataSet").MessageLog;
+            Ui.Run(() => Ui.Click(log, "linkLabel1"));
+            Assert.Equal(App.Count("select count(*) from MessageLog"), shown.Count);
+            Assert.Equal("an error", shown[0].LogMessage);
+
+            Ui.Answer(DialogResult.No);
+            Ui.Run(() => Ui.Click(log, "linkLabel2"));
+            Assert.True(App.Count("select count(*) from MessageLog") >= 2);
+            Ui.Answer(DialogResult.Yes);
+            Ui.Run(() => Ui.Click(log, "linkLabel2"));
+            Assert.Equal(0, App.Count("select count(*) from MessageLog"));
+            Assert.Equal(0, shown.Count);
+        }
+    }
+}
