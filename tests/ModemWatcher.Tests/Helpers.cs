@@ -24,6 +24,8 @@ namespace ModemWatcher.Tests
     {
         static Control marshal;
         public static readonly List<string> Shown = new List<string>();
+        /// <summary>The last message box answered.</summary>
+        public static Form LastBox;
         static readonly Queue<DialogResult> answers = new Queue<DialogResult>();
         static readonly Queue<Action<Form>> fileAnswers = new Queue<Action<Form>>();
 
@@ -56,6 +58,7 @@ namespace ModemWatcher.Tests
                 if (form is FormBaseMessageBox box && box.Visible && box.Modal)
                 {
                     lock (Shown) Shown.Add(Field<Label>(box, "labelMessage").Text);
+                    LastBox = box;
                     Button ok = Field<Button>(box, "btOK"), cancel = Field<Button>(box, "btCancel");
                     DialogResult answer = answers.Count > 0 ? answers.Dequeue() : DialogResult.None;
                     (answer == DialogResult.Yes || answer == DialogResult.OK || (answer == DialogResult.None && !cancel.Visible) ? ok : cancel).PerformClick();
@@ -268,6 +271,28 @@ namespace ModemWatcher.Tests
                 connection.Open();
                 return Convert.ToInt32(command.ExecuteScalar());
             }
+        }
+
+        /// <summary>
+        /// Runs the action with the main window's close caught: the program's own closing code
+        /// runs, then the close is undone. True when the window would have closed.
+        /// </summary>
+        public static bool WouldClose(Action action)
+        {
+            bool? closes = null;
+            FormClosingEventHandler keepOpen = (s, e) => { closes = closes == true || !e.Cancel; e.Cancel = true; };
+            Ui.Run(() => Form.FormClosing += keepOpen);
+            try
+            {
+                action();
+            }
+            finally
+            {
+                Ui.Run(() => Form.FormClosing -= keepOpen);
+                typeof(MainForm).GetField("exiting", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(Form, false);
+                CommonClasses.AppState.App.State = CommonClasses.AppState.App.StateEnum.Running;
+            }
+            return closes == true;
         }
 
         public static void Execute(string sql)

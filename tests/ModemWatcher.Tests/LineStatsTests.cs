@@ -254,16 +254,13 @@ namespace ModemWatcher.Tests
             File.Copy(App.Database, backup, true);
             Mono.Data.Sqlite.SqliteConnection.ClearAllPools();
             File.WriteAllText(App.Database, "this is no database at all, just some text that is long enough to be read");
-            bool closeAsked = false;
-            FormClosingEventHandler keepOpen = (s, e) => { closeAsked = true; e.Cancel = true; };
             Ui.TakeShown();
             try
             {
-                Ui.Run(() => form.FormClosing += keepOpen);
-                LineStatsForm started = Ui.Run(() => new LineStatsForm());
+                LineStatsForm started = null;
+                Assert.True(App.WouldClose(() => started = Ui.Run(() => new LineStatsForm())));
                 App.Detach(started, Ui.Field<object>(started, "_modemObj"), Ui.Field<object>(started, "_ADSLResetDriver"));
                 Assert.StartsWith("File may have been corrupted", Ui.TakeShown().Single());
-                Assert.True(closeAsked);
                 Assert.False(File.Exists(App.Database));
                 Assert.True(File.Exists(App.Database + ".corrupt"));
 
@@ -272,9 +269,6 @@ namespace ModemWatcher.Tests
             }
             finally
             {
-                Ui.Run(() => form.FormClosing -= keepOpen);
-                typeof(MainForm).GetField("exiting", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(form, false);
-                AppState.App.State = AppState.App.StateEnum.Running;
                 Mono.Data.Sqlite.SqliteConnection.ClearAllPools();
                 File.Copy(backup, App.Database, true);
             }

@@ -131,14 +131,14 @@ namespace ModemWatcher.ModemUserControls.ModemDial
     }
     /// <summary>
     /// Flips between connect and disconnect. The state is set at once here, and OnConnected or
-    /// OnDisconnected set it again when the session reports back.
+    /// OnDisconnected set it again when the session reports back during the call.
     /// </summary>
     private void ToggleConnection()
     {
       if (this.telnetState == TelnetStateEnum.Disconnected)
       {
-        this.telnet.Connect();
         this.telnetState = TelnetStateEnum.Connected;
+        this.telnet.Connect();
         return;
       }
       this.telnet.Disconnect();
