@@ -421,7 +421,9 @@ public sealed partial class MainForm
         // 
         // refreshTimer
         // 
-        this.refreshTimer.Interval = 1000;
+        this.refreshTimer.Enabled = true;
+        this.refreshTimer.Interval = 250;
+        this.refreshTimer.Tick += new System.EventHandler(this.refreshTimer_Tick);
         // 
         // MainForm
         // 
@@ -438,7 +440,6 @@ public sealed partial class MainForm
         this.Text = "ModemWatcher";
         this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.MainForm_FormClosing);
         this.Shown += new System.EventHandler(this.MainForm_Shown);
-        this.Resize += new System.EventHandler(this.MainForm_Resize);
         this.panel_TitleBar.ResumeLayout(false);
         this.panel_FormMenu.ResumeLayout(false);
         this.panel_BlockStatus.ResumeLayout(false);

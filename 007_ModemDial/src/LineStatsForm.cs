@@ -46,7 +46,8 @@ public sealed partial class LineStatsForm : BaseUserControl
         InitializeComponent();
         // The reading thread shows these hidden controls; their windows are made here, on the
         // form's thread, as Mono's InvokeRequired is false for a control with no window yet.
-        IntPtr windows = panelResetStatus.Handle + (int)txtErrorMessage.Handle;
+        IntPtr window = panelResetStatus.Handle;
+        window = txtErrorMessage.Handle;
         // These handlers are attached after InitializeComponent because they touch
         // designer-created controls such as btnRecording and the timers.
         AppState.Recording.Started += new AppState.dAppState_VoidVoid(OnRecordingStarted);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -34,6 +35,10 @@ namespace ModemWatcher.Tests
         {
             if (marshal != null)
                 return;
+            // Minimising and restoring need a window manager, which Xvfb has none of.
+            Process windowManager = Process.Start(new ProcessStartInfo("openbox", "--sm-disable") { UseShellExecute = false, RedirectStandardError = true });
+            AppDomain.CurrentDomain.ProcessExit += (s, e) => windowManager.Kill();
+            Thread.Sleep(1000);
             ManualResetEvent ready = new ManualResetEvent(false);
             Thread thread = new Thread(() =>
             {
@@ -61,7 +66,7 @@ namespace ModemWatcher.Tests
                     LastBox = box;
                     Button ok = Field<Button>(box, "btOK"), cancel = Field<Button>(box, "btCancel");
                     DialogResult answer = answers.Count > 0 ? answers.Dequeue() : DialogResult.None;
-                    (answer == DialogResult.Yes || answer == DialogResult.OK || (answer == DialogResult.None && !cancel.Visible) ? ok : cancel).PerformClick();
+                    box.DialogResult = (answer == DialogResult.Yes || answer == DialogResult.OK || (answer == DialogResult.None && !cancel.Visible) ? ok : cancel).DialogResult;
                 }
                 else if (form.GetType().Name == "DialogForm" && form.Visible && fileAnswers.Count > 0)
                 {
@@ -116,22 +121,18 @@ namespace ModemWatcher.Tests
             return result;
         }
 
-        /// <summary>Keeps the Windows Forms thread's messages flowing until the condition holds.</summary>
+        /// <summary>
+        /// Waits until the condition, checked on the Windows Forms thread, holds; that thread
+        /// meanwhile runs its own message loop, as the program's does.
+        /// </summary>
         public static void WaitUntil(Func<bool> condition, int seconds = 30)
         {
             DateTime until = DateTime.Now.AddSeconds(seconds);
-            bool met = Run(() =>
+            while (!Run(condition))
             {
-                while (!condition())
-                {
-                    if (DateTime.Now > until)
-                        return false;
-                    Application.DoEvents();
-                    Thread.Sleep(20);
-                }
-                return true;
-            });
-            Assert.True(met, "timed out waiting");
+                Assert.True(DateTime.Now < until, "timed out waiting");
+                Thread.Sleep(50);
+            }
         }
 
         public static T Field<T>(object owner, string name)
@@ -215,6 +216,8 @@ namespace ModemWatcher.Tests
     public static class App
     {
         static MainForm form;
+        /// <summary>The view the main window showed when it opened.</summary>
+        public static Control FirstView;
 
         public static MainForm Form
         {
@@ -236,6 +239,7 @@ namespace ModemWatcher.Tests
                             return created;
                         });
                         Ui.WaitUntil(() => Content.Count > 0);
+                        FirstView = Ui.Run(() => Content[0]);
                     }
                     return form;
                 }

@@ -232,6 +232,7 @@ namespace ModemWatcher.Tests
             AppAction.UpdateSettings_LoginDetails("127.0.0.1", modem.Port, "wrong");
             try
             {
+                Ui.Run(() => AppAction.DisconnectRecordingObjectRequest());
                 StartRecording();
                 WaitForReading();
                 Assert.True(Ui.Run(() => Field<Panel>("panelErrorInfo").Visible));
