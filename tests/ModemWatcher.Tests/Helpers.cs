@@ -179,10 +179,7 @@ namespace ModemWatcher.Tests
 
         public Modem()
         {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            Port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            Port = Servers.FreePort();
             LineFile = Path.Combine(Path.GetTempPath(), "modem-line-" + Port + ".txt");
             SetLine(8128, 12, 30, true);
             Thread thread = new Thread(() => ModemStandIn.Main(new[] { Port.ToString(), Password, LineFile })) { IsBackground = true };
@@ -327,6 +324,51 @@ namespace ModemWatcher.Tests
                     field.SetValue(null, handlers);
                 }
             }
+        }
+    }
+}
+
+namespace ModemWatcher.Tests
+{
+    /// <summary>Ports and a small HTTP file server on this machine for the tests.</summary>
+    public static class Servers
+    {
+        public static int FreePort()
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return port;
+        }
+
+        /// <summary>Serves the files of a folder over HTTP on this machine until disposed.</summary>
+        public static HttpListener Serve(string folder, out string url)
+        {
+            url = "http://127.0.0.1:" + FreePort() + "/";
+            HttpListener listener = new HttpListener();
+            listener.Prefixes.Add(url);
+            listener.Start();
+            new Thread(() =>
+            {
+                while (listener.IsListening)
+                {
+                    HttpListenerContext context;
+                    try { context = listener.GetContext(); }
+                    catch { return; }
+                    string file = Path.Combine(folder, context.Request.Url.AbsolutePath.TrimStart('/'));
+                    if (File.Exists(file))
+                    {
+                        byte[] bytes = File.ReadAllBytes(file);
+                        context.Response.ContentLength64 = bytes.Length;
+                        context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                    }
+                    else
+                        context.Response.StatusCode = 404;
+                    context.Response.Close();
+                }
+            }) { IsBackground = true }.Start();
+            return listener;
         }
     }
 }

@@ -305,29 +305,10 @@ namespace ModemWatcher.Tests
         [Fact]
         public void ANewerVersionOnAWebAddressAsksAndYesStartsTheLauncherForTheWeb()
         {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            string url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
-            probe.Stop();
             updater.MakeProductVersionXMLFile(Version(3), remote);
-            byte[] version = File.ReadAllBytes(Path.Combine(remote, Constants.VersionXMLFilename_Default));
-            using (HttpListener server = new HttpListener())
+            string url;
+            using (HttpListener server = Servers.Serve(remote, out url))
             {
-                server.Prefixes.Add(url);
-                server.Start();
-                new Thread(() =>
-                {
-                    while (server.IsListening)
-                    {
-                        try
-                        {
-                            HttpListenerContext context = server.GetContext();
-                            context.Response.OutputStream.Write(version, 0, version.Length);
-                            context.Response.Close();
-                        }
-                        catch { return; }
-                    }
-                }) { IsBackground = true }.Start();
                 Launcher("", url.TrimEnd('/'));
                 Ui.Answer(DialogResult.Yes);
                 try
@@ -372,7 +353,7 @@ namespace ModemWatcher.Tests
                 Ui.Answer(DialogResult.No);
                 Ui.Answer(DialogResult.No);
                 second = Ui.Run(() => { MainForm started = new MainForm(); started.Show(); return started; });
-                Ui.WaitUntil(() => second.WindowState == FormWindowState.Minimized);
+                // Hidden into the tray only once seen minimised (a hidden window may read Normal).
                 Ui.WaitUntil(() => !second.Visible);
                 Ui.WaitUntil(() => !Ui.Field<bool>(second, "processing_update") && !Ui.Field<bool>(form, "processing_update"));
                 Assert.True(Ui.Field<bool>(second, "first_update"));

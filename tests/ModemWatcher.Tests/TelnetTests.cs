@@ -66,10 +66,7 @@ namespace ModemWatcher.Tests
         [Fact]
         public void AbsentModemRaisesErrorAndStaysDisconnected()
         {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int closedPort = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            int closedPort = Servers.FreePort();
             Telnet_Zyxel_P_660HW_T telnet = new Telnet_Zyxel_P_660HW_T("127.0.0.1", closedPort, Modem.Password);
             List<string> errors = new List<string>();
             telnet.ErrorRaised += errors.Add;

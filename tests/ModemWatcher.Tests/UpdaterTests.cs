@@ -30,44 +30,6 @@ namespace ModemWatcher.Tests
             return info;
         }
 
-        static int FreePort()
-        {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            return port;
-        }
-
-        /// <summary>Serves the files of a folder over HTTP on this machine until disposed.</summary>
-        static HttpListener Serve(string folder, out string url)
-        {
-            url = "http://127.0.0.1:" + FreePort() + "/";
-            HttpListener listener = new HttpListener();
-            listener.Prefixes.Add(url);
-            listener.Start();
-            new Thread(() =>
-            {
-                while (listener.IsListening)
-                {
-                    HttpListenerContext context;
-                    try { context = listener.GetContext(); }
-                    catch { return; }
-                    string file = Path.Combine(folder, context.Request.Url.AbsolutePath.TrimStart('/'));
-                    if (File.Exists(file))
-                    {
-                        byte[] bytes = File.ReadAllBytes(file);
-                        context.Response.ContentLength64 = bytes.Length;
-                        context.Response.OutputStream.Write(bytes, 0, bytes.Length);
-                    }
-                    else
-                        context.Response.StatusCode = 404;
-                    context.Response.Close();
-                }
-            }) { IsBackground = true }.Start();
-            return listener;
-        }
-
         [Fact]
         public void VersionCompareFromAFolder()
         {
@@ -87,7 +49,7 @@ namespace ModemWatcher.Tests
         {
             string local = Folder("local"), site = Folder("site");
             string url;
-            using (HttpListener server = Serve(site, out url))
+            using (HttpListener server = Servers.Serve(site, out url))
             {
                 updater.SaveLauncherXMLFile(new LauncherXML { ProductName = "ModemWatcher", UpdateURL = url.TrimEnd('/') }, local);
                 updater.MakeProductVersionXMLFile(Version(2, 0, 0, 0), local);
@@ -179,7 +141,7 @@ namespace ModemWatcher.Tests
             byte[] content = Enumerable.Range(0, 50000).Select(i => (byte)i).ToArray();
             File.WriteAllBytes(Path.Combine(site, "big.bin"), content);
             string url;
-            using (HttpListener server = Serve(site, out url))
+            using (HttpListener server = Servers.Serve(site, out url))
             {
                 long announced = 0;
                 int updates = 0;
@@ -207,7 +169,7 @@ namespace ModemWatcher.Tests
             string outbox = Folder("outbox"), ftpRoot = Folder("ftp");
             File.WriteAllBytes(Path.Combine(outbox, "one.bin"), new byte[10000]);
             File.WriteAllText(Path.Combine(outbox, "two.txt"), "second");
-            int port = FreePort();
+            int port = Servers.FreePort();
             using (Process ftp = Process.Start(new ProcessStartInfo("/usr/bin/python3", "-m pyftpdlib -i 127.0.0.1 -p " + port + " -w -d " + ftpRoot + " -u user -P secret") { UseShellExecute = false, RedirectStandardError = true }))
             {
                 try
