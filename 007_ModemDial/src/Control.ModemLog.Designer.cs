@@ -1,95 +1,69 @@
+using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
+using System.Windows.Forms.DataVisualization.Charting;
 
-public sealed partial class LineStatsPanel
+public sealed partial class ChartPanel
 {
     /// <summary>
-    /// Writes the grid's rows to the file chosen, one line a row, its cells separated by a
-    /// semicolon and three spaces.
+    /// Binds the chart to the readings again, limited to the last day or week when one of those
+    /// boxes is ticked, and redraws it.
     /// </summary>
-    public void af()
+    public void ey()
     {
-        saveFileDialog1.FileName = "Line Statistics";
+        DateTime? since = radioDays.Checked ? DateTime.Now.AddDays(-1) : radioWeeks.Checked ? DateTime.Now.AddDays(-7) : (DateTime?)null;
+        bindingData.Filter = since == null ? null : string.Format(CultureInfo.InvariantCulture, "StatsDate >= #{0:MM/dd/yyyy HH:mm:ss}#", since.Value);
+        chart1.DataBind();
+    }
+
+    /// <summary>
+    /// Saves the chart as an image where the user chooses.
+    /// </summary>
+    public void ez()
+    {
+        saveFileDialog1.FileName = "Line Statistics Chart";
         if (saveFileDialog1.ShowDialog() == DialogResult.OK)
         {
-            using (System.IO.StreamWriter file = new System.IO.StreamWriter(saveFileDialog1.FileName, false))
-            {
-                foreach (DataGridViewRow x in dataGrid.Rows)
-                {
-                    file.WriteLine(x.Cells[0].Value.ToString() + ";   " + x.Cells[1].Value.ToString() + ";   " + x.Cells[2].Value.ToString() + ";   " + x.Cells[3].Value.ToString());
-                }
-            }
+            chart1.SaveImage(saveFileDialog1.FileName, ChartImageFormat.Png);
         }
+    }
+
+    private void radioDays_CheckedChanged(object sender, EventArgs e)
+    {
+        if (radioDays.Checked)
+        {
+            radioWeeks.Checked = false;
+        }
+        ey();
+    }
+
+    private void radioWeeks_CheckedChanged(object sender, EventArgs e)
+    {
+        if (radioWeeks.Checked)
+        {
+            radioDays.Checked = false;
+        }
+        ey();
     }
 
     private void InitializeComponent()
     {
         this.components = new Container();
-        this.dataGrid = new DataGridView();
-        this.statsDateDataGridViewTextBoxColumn = new DataGridViewTextBoxColumn();
-        this.latencyDataGridViewTextBoxColumn = new DataGridViewTextBoxColumn();
-        this.snrDataGridViewTextBoxColumn = new DataGridViewTextBoxColumn();
-        this.attenuationDataGridViewTextBoxColumn = new DataGridViewTextBoxColumn();
+        ChartArea chartArea1 = new ChartArea();
+        Series series1 = new Series();
+        Series series2 = new Series();
+        Series series3 = new Series();
         this.bindingData = new BindingSource(this.components);
         this.lineStatsTableAdapter = new ModemWatcher.Data.DatabaseDataSetTableAdapters.LineStatsTableAdapter();
+        this.radioDays = new CheckBox();
+        this.radioWeeks = new CheckBox();
         this.saveFileDialog1 = new SaveFileDialog();
-        ((ISupportInitialize)(this.dataGrid)).BeginInit();
+        this.chart1 = new Chart();
         ((ISupportInitialize)(this.bindingData)).BeginInit();
+        ((ISupportInitialize)(this.chart1)).BeginInit();
         this.SuspendLayout();
-        // 
-        // dataGrid
-        // 
-        this.dataGrid.AllowUserToAddRows = false;
-        this.dataGrid.AllowUserToDeleteRows = false;
-        this.dataGrid.AutoGenerateColumns = false;
-        this.dataGrid.BackgroundColor = Color.Gray;
-        this.dataGrid.Columns.AddRange(new DataGridViewColumn[] {
-            this.statsDateDataGridViewTextBoxColumn,
-            this.latencyDataGridViewTextBoxColumn,
-            this.snrDataGridViewTextBoxColumn,
-            this.attenuationDataGridViewTextBoxColumn});
-        this.dataGrid.DataSource = this.bindingData;
-        this.dataGrid.Dock = DockStyle.Fill;
-        this.dataGrid.Location = new Point(0, 0);
-        this.dataGrid.Name = "dataGrid";
-        this.dataGrid.ReadOnly = true;
-        this.dataGrid.RowHeadersVisible = false;
-        this.dataGrid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
-        this.dataGrid.Size = new Size(1131, 572);
-        this.dataGrid.TabIndex = 0;
-        // 
-        // statsDateDataGridViewTextBoxColumn
-        // 
-        this.statsDateDataGridViewTextBoxColumn.DataPropertyName = "StatsDate";
-        this.statsDateDataGridViewTextBoxColumn.HeaderText = "Date";
-        this.statsDateDataGridViewTextBoxColumn.Name = "statsDateDataGridViewTextBoxColumn";
-        this.statsDateDataGridViewTextBoxColumn.ReadOnly = true;
-        this.statsDateDataGridViewTextBoxColumn.Width = 150;
-        // 
-        // latencyDataGridViewTextBoxColumn
-        // 
-        this.latencyDataGridViewTextBoxColumn.DataPropertyName = "Latency";
-        this.latencyDataGridViewTextBoxColumn.HeaderText = "Sync speed (kbps)";
-        this.latencyDataGridViewTextBoxColumn.Name = "latencyDataGridViewTextBoxColumn";
-        this.latencyDataGridViewTextBoxColumn.ReadOnly = true;
-        this.latencyDataGridViewTextBoxColumn.Width = 120;
-        // 
-        // snrDataGridViewTextBoxColumn
-        // 
-        this.snrDataGridViewTextBoxColumn.DataPropertyName = "SNR";
-        this.snrDataGridViewTextBoxColumn.HeaderText = "Noise margin (dB)";
-        this.snrDataGridViewTextBoxColumn.Name = "snrDataGridViewTextBoxColumn";
-        this.snrDataGridViewTextBoxColumn.ReadOnly = true;
-        this.snrDataGridViewTextBoxColumn.Width = 120;
-        // 
-        // attenuationDataGridViewTextBoxColumn
-        // 
-        this.attenuationDataGridViewTextBoxColumn.DataPropertyName = "Attenuation";
-        this.attenuationDataGridViewTextBoxColumn.HeaderText = "Attenuation (dB)";
-        this.attenuationDataGridViewTextBoxColumn.Name = "attenuationDataGridViewTextBoxColumn";
-        this.attenuationDataGridViewTextBoxColumn.ReadOnly = true;
-        this.attenuationDataGridViewTextBoxColumn.Width = 120;
         // 
         // bindingData
         // 
@@ -99,19 +73,77 @@ public sealed partial class LineStatsPanel
         // 
         this.lineStatsTableAdapter.ClearBeforeFill = true;
         // 
+        // radioDays
+        // 
+        this.radioDays.AutoSize = true;
+        this.radioDays.ForeColor = Color.Gainsboro;
+        this.radioDays.Location = new Point(6, 4);
+        this.radioDays.Name = "radioDays";
+        this.radioDays.Size = new Size(70, 17);
+        this.radioDays.TabIndex = 1;
+        this.radioDays.Text = "Last day";
+        this.radioDays.CheckedChanged += new EventHandler(this.radioDays_CheckedChanged);
+        // 
+        // radioWeeks
+        // 
+        this.radioWeeks.AutoSize = true;
+        this.radioWeeks.ForeColor = Color.Gainsboro;
+        this.radioWeeks.Location = new Point(90, 4);
+        this.radioWeeks.Name = "radioWeeks";
+        this.radioWeeks.Size = new Size(75, 17);
+        this.radioWeeks.TabIndex = 2;
+        this.radioWeeks.Text = "Last week";
+        this.radioWeeks.CheckedChanged += new EventHandler(this.radioWeeks_CheckedChanged);
+        // 
         // saveFileDialog1
         // 
-        this.saveFileDialog1.DefaultExt = "txt";
-        this.saveFileDialog1.Filter = "Text file|*.txt";
+        this.saveFileDialog1.DefaultExt = "png";
+        this.saveFileDialog1.Filter = "PNG image|*.png";
         // 
-        // LineStatsPanel
+        // chart1
+        // 
+        this.chart1.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+        this.chart1.BackColor = Color.Gray;
+        chartArea1.Name = "ChartArea1";
+        this.chart1.ChartAreas.Add(chartArea1);
+        this.chart1.DataSource = this.bindingData;
+        this.chart1.Location = new Point(0, 24);
+        this.chart1.Name = "chart1";
+        series1.ChartArea = "ChartArea1";
+        series1.ChartType = SeriesChartType.Line;
+        series1.Color = Color.Navy;
+        series1.Name = "Sync speed (kbps)";
+        series1.XValueMember = "StatsDate";
+        series1.YValueMembers = "Latency";
+        series2.ChartArea = "ChartArea1";
+        series2.ChartType = SeriesChartType.Line;
+        series2.Color = Color.DarkGreen;
+        series2.Name = "Noise margin (dB)";
+        series2.XValueMember = "StatsDate";
+        series2.YValueMembers = "SNR";
+        series3.ChartArea = "ChartArea1";
+        series3.ChartType = SeriesChartType.Line;
+        series3.Color = Color.DarkRed;
+        series3.Name = "Attenuation (dB)";
+        series3.XValueMember = "StatsDate";
+        series3.YValueMembers = "Attenuation";
+        this.chart1.Series.Add(series1);
+        this.chart1.Series.Add(series2);
+        this.chart1.Series.Add(series3);
+        this.chart1.Size = new Size(1131, 548);
+        this.chart1.TabIndex = 0;
+        // 
+        // ChartPanel
         // 
         this.AutoScaleDimensions = new SizeF(6F, 13F);
-        this.Controls.Add(this.dataGrid);
-        this.Name = "LineStatsPanel";
+        this.Controls.Add(this.chart1);
+        this.Controls.Add(this.radioDays);
+        this.Controls.Add(this.radioWeeks);
+        this.Name = "ChartPanel";
         this.Size = new Size(1131, 572);
-        ((ISupportInitialize)(this.dataGrid)).EndInit();
         ((ISupportInitialize)(this.bindingData)).EndInit();
+        ((ISupportInitialize)(this.chart1)).EndInit();
         this.ResumeLayout(false);
+        this.PerformLayout();
     }
 }

@@ -111,7 +111,7 @@ public sealed partial class LineStatsForm : BaseUserControl
                 AppState.Flags.WasRecordingWhenDisconnectIssued = false;
             }
             // Blocks the calling thread, polling every pause, until the worker finishes and the
-            // state leaves RecordingStopping, so the modem is not disconnected mid-read.
+            // state leaves Stopping, so the modem is not disconnected mid-read.
             while (AppState.Recording.State == AppState.Recording.StateEnum.Stopping)
             {
                 FenriVo.CommonClasses.DateMethods.Pause(1);
@@ -234,8 +234,8 @@ public sealed partial class LineStatsForm : BaseUserControl
         {
             timerRecordData.Interval = newInterval;
             timerRecordData.Enabled = true;
-            // Recording state is set to on before the first read starts, so a completed read finds
-            // recording on and reschedules.
+            // Recording state is set to Started before the first read starts, so a completed read finds
+            // recording Started and reschedules.
             AppState.Recording.State = AppState.Recording.StateEnum.Started;
             // Takes the first reading at once instead of waiting a full interval.
             StartBackgroundWorker();
@@ -523,8 +523,8 @@ public sealed partial class LineStatsForm : BaseUserControl
             timerRecordData.Enabled = false;
             if (bwRecording.IsBusy)
             {
-                // A running read is only asked to cancel; the state stays RecordingStopping until
-                // the worker completes and sets it to off.
+                // A running read is only asked to cancel; the state stays Stopping until
+                // the worker completes and sets it to Stopped.
                 bwRecording.CancelAsync();
                 AppState.Recording.State = AppState.Recording.StateEnum.Stopping;
             }
@@ -532,7 +532,7 @@ public sealed partial class LineStatsForm : BaseUserControl
         }
         else if (AppState.Recording.State == AppState.Recording.StateEnum.Stopped)
         {
-            // Recording starts from a menu choice of interval; the RecordingStopping state falls
+            // Recording starts from a menu choice of interval; the Stopping state falls
             // through and does nothing.
             ShowRecordingMenu();
         }
@@ -602,7 +602,7 @@ public sealed partial class LineStatsForm : BaseUserControl
         finally
         {
             // A cancel requested during the read still marks the result cancelled, so completion
-            // turns recording off instead of storing the reading.
+            // sets recording to Stopped instead of storing the reading.
             if (bwRecording.CancellationPending)
                 e.Cancel = true;
         }

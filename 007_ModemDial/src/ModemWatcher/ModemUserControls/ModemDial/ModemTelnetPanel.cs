@@ -55,12 +55,12 @@ namespace ModemWatcher.ModemUserControls.ModemDial
       this.telnet.LoginFailed_BadPW += new dResponseMessage(this.OnLoginFailedBadPassword);
     }
     /// <summary>
-    /// Drops the session only when it is connected or ready, then empties the output box. In any
+    /// Drops the session only when it is connected, then empties the output box. In any
     /// other state only the output is cleared.
     /// </summary>
     public void ResetOutput()
     {
-      if (this.telnet != null && (this.telnetState == TelnetStateEnum.Connected || this.telnetState == TelnetStateEnum.Connected))
+      if (this.telnet != null && this.telnetState == TelnetStateEnum.Connected)
       {
         this.telnet.Disconnect();
       }
