@@ -78,12 +78,7 @@ namespace ModemWatcher.Data
         {
             internal LineStatsRow(DataRowBuilder rb) : base(rb) { }
 
-            public DateTime StatsDate { get { return (DateTime)this["StatsDate"]; } set { this["StatsDate"] = value; } }
-            public int Latency { get { return (int)this["Latency"]; } set { this["Latency"] = value; } }
-            public int SNR { get { return (int)this["SNR"]; } set { this["SNR"] = value; } }
-            public int Attenuation { get { return (int)this["Attenuation"]; } set { this["Attenuation"] = value; } }
-            public Guid LineStatsID { get { return (Guid)this["LineStatsID"]; } set { this["LineStatsID"] = value; } }
-            public int DataType { get { return (int)this["DataType"]; } set { this["DataType"] = value; } }
+            public int DataType { get { return (int)this["DataType"]; } }
         }
 
         #endregion LineStats
@@ -99,16 +94,6 @@ namespace ModemWatcher.Data
                 this.Columns.Add("LogDate", typeof(DateTime));
                 this.Columns.Add("LogType", typeof(int));
                 this.Columns.Add("LogMessage", typeof(string));
-            }
-
-            public int Count
-            {
-                get { return this.Rows.Count; }
-            }
-
-            public MessageLogRow this[int index]
-            {
-                get { return (MessageLogRow)this.Rows[index]; }
             }
 
             public MessageLogRow NewMessageLogRow()

@@ -14,7 +14,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
 {
     public enum SeriesChartType { Line }
 
-    public enum ChartImageFormat { Png, Jpeg, Bmp }
+    public enum ChartImageFormat { Png }
 
     public class ChartArea
     {
@@ -60,8 +60,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
                 {
                     Draw(g, new Rectangle(0, 0, bitmap.Width, bitmap.Height));
                 }
-                ImageFormat imageFormat = format == ChartImageFormat.Jpeg ? ImageFormat.Jpeg : format == ChartImageFormat.Bmp ? ImageFormat.Bmp : ImageFormat.Png;
-                bitmap.Save(imageFileName, imageFormat);
+                bitmap.Save(imageFileName, ImageFormat.Png);
             }
         }
 
@@ -71,10 +70,11 @@ namespace System.Windows.Forms.DataVisualization.Charting
             Draw(e.Graphics, ClientRectangle);
         }
 
-        /// <summary>The (x, y) points of a series, in the order of the bound rows.</summary>
-        public List<PointF> PointsOf(Series series)
+        /// <summary>The (x, y) points of a series, in the order of the bound rows, in full precision
+        /// so that readings seconds apart keep apart.</summary>
+        List<(double X, double Y)> PointsOf(Series series)
         {
-            List<PointF> points = new List<PointF>();
+            List<(double X, double Y)> points = new List<(double X, double Y)>();
             IEnumerable<object> rows = (ListBindingHelper.GetList(DataSource) as System.Collections.IEnumerable ?? new object[0]).Cast<object>();
             foreach (object row in rows)
             {
@@ -83,8 +83,8 @@ namespace System.Windows.Forms.DataVisualization.Charting
                 object y = properties[series.YValueMembers]?.GetValue(row);
                 if (x == null || y == null || x is DBNull || y is DBNull)
                     continue;
-                float xValue = x is DateTime ? (float)((DateTime)x).ToOADate() : Convert.ToSingle(x);
-                points.Add(new PointF(xValue, Convert.ToSingle(y)));
+                double xValue = x is DateTime ? ((DateTime)x).ToOADate() : Convert.ToDouble(x);
+                points.Add((xValue, Convert.ToDouble(y)));
             }
             return points;
         }
@@ -92,12 +92,12 @@ namespace System.Windows.Forms.DataVisualization.Charting
         void Draw(Graphics g, Rectangle area)
         {
             g.Clear(BackColor);
-            List<List<PointF>> all = Series.Select(PointsOf).ToList();
-            List<PointF> every = all.SelectMany(p => p).ToList();
+            List<List<(double X, double Y)>> all = Series.Select(PointsOf).ToList();
+            List<(double X, double Y)> every = all.SelectMany(p => p).ToList();
             if (every.Count == 0)
                 return;
-            float minX = every.Min(p => p.X), maxX = every.Max(p => p.X);
-            float minY = Math.Min(0, every.Min(p => p.Y)), maxY = every.Max(p => p.Y);
+            double minX = every.Min(p => p.X), maxX = every.Max(p => p.X);
+            double minY = Math.Min(0, every.Min(p => p.Y)), maxY = every.Max(p => p.Y);
             RectangleF plot = new RectangleF(area.Left + 10, area.Top + 20, Math.Max(area.Width - 20, 1), Math.Max(area.Height - 30, 1));
             g.DrawRectangle(Pens.Gray, plot.X, plot.Y, plot.Width, plot.Height);
             for (int s = 0; s < Series.Count; s++)
@@ -107,8 +107,8 @@ namespace System.Windows.Forms.DataVisualization.Charting
                 {
                     g.DrawString(Series[s].Name, Font, brush, area.Left + 10 + s * 120, area.Top + 2);
                     PointF[] line = all[s].Select(p => new PointF(
-                        plot.Left + (maxX > minX ? (p.X - minX) / (maxX - minX) * plot.Width : plot.Width / 2),
-                        plot.Bottom - (maxY > minY ? (p.Y - minY) / (maxY - minY) * plot.Height : 0))).ToArray();
+                        plot.Left + (float)(maxX > minX ? (p.X - minX) / (maxX - minX) * plot.Width : plot.Width / 2),
+                        plot.Bottom - (float)(maxY > minY ? (p.Y - minY) / (maxY - minY) * plot.Height : 0))).ToArray();
                     if (line.Length > 1)
                         g.DrawLines(pen, line);
                     else if (line.Length == 1)

@@ -10,8 +10,7 @@ namespace System.Data.SqlServerCe
 {
     public enum RepairOption
     {
-        DeleteCorruptedRows = 0,
-        RecoverCorruptedRows = 1
+        DeleteCorruptedRows = 0
     }
 
     public class SqlCeException : Exception
@@ -46,8 +45,6 @@ namespace System.Data.SqlServerCe
             try { Inner.Open(); }
             catch (SqliteException ex) { throw SqlCeException.From(ex); }
         }
-
-        public void Close() { Inner.Close(); }
 
         public void Dispose() { Inner.Dispose(); }
 

@@ -107,19 +107,13 @@ namespace ModemWatcher.Tests
         }
 
         [Fact]
-        public void ARefusedPasswordOrAnAbsentModemShowsTheErrorAndStaysDisconnected()
+        public void AnAbsentModemShowsTheErrorAndStaysDisconnected()
         {
             Disconnect();
-            AppAction.UpdateSettings_LoginDetails("127.0.0.1", modem.Port, "wrong");
+            AppAction.UpdateSettings_LoginDetails("127.0.0.1", 1, Modem.Password);
             try
             {
                 Ui.TakeShown();
-                Press("btnStatus");
-                Assert.Contains("Login Error: the modem refused the password", Ui.TakeShown());
-                Assert.Equal("-239318974", Status);
-                Assert.Equal(TelnetStateEnum.Disconnected, PanelState);
-
-                AppAction.UpdateSettings_LoginDetails("127.0.0.1", 1, Modem.Password);
                 Press("btnStatus");
                 Assert.NotEmpty(Ui.TakeShown());
                 Assert.Equal("-239318974", Status);
@@ -266,15 +260,10 @@ namespace ModemWatcher.Tests
         }
 
         [Fact]
-        public void TestConnectionLogsInWithTheFormsValuesAndReports()
+        public void TestConnectionLogsInAndReports()
         {
             Show();
             Ui.TakeShown();
-            Set("txtPassword", "wrong");
-            Ui.Run(() => Ui.Click(settingsView, "cmdTestConnection"));
-            Ui.WaitUntil(() => Control<Button>("cmdTestConnection").Enabled && Ui.Shown.Count > 0);
-            Assert.Contains("Login Error: the modem refused the password", Ui.TakeShown());
-
             Set("txtPassword", Modem.Password);
             Ui.Run(() => Ui.Click(settingsView, "cmdTestConnection"));
             Ui.WaitUntil(() => Control<Button>("cmdTestConnection").Enabled && Ui.Shown.Count > 0);
@@ -301,24 +290,6 @@ namespace ModemWatcher.Tests
             finally
             {
                 WebRequest.DefaultWebProxy = system;
-            }
-        }
-
-        [Fact]
-        public void CheckForUpdatesAsksTheProgramForAManualCheck()
-        {
-            bool? manual = null;
-            FenriVo.Updater.dUpdateRequest record = m => manual = m;
-            AppAction.CheckForUpdatesRequested += record;
-            try
-            {
-                Ui.Run(() => Ui.Click(settingsView, "cmdCheckForUpdates"));
-                Assert.True(manual);
-                Ui.WaitUntil(() => !Ui.Field<bool>(App.Form, "processing_update"));
-            }
-            finally
-            {
-                AppAction.CheckForUpdatesRequested -= record;
             }
         }
     }

@@ -180,7 +180,8 @@ namespace ModemWatcher.Tests
         public Modem()
         {
             Port = Servers.FreePort();
-            LineFile = Path.Combine(Path.GetTempPath(), "modem-line-" + Port + ".txt");
+            // Beside the tests' database in the build output, replaced on each run.
+            LineFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "modem-line.txt");
             SetLine(8128, 12, 30, true);
             Thread thread = new Thread(() => ModemStandIn.Main(new[] { Port.ToString(), Password, LineFile })) { IsBackground = true };
             thread.Start();
@@ -294,16 +295,6 @@ namespace ModemWatcher.Tests
                 CommonClasses.AppState.App.State = CommonClasses.AppState.App.StateEnum.Running;
             }
             return closes == true;
-        }
-
-        public static void Execute(string sql)
-        {
-            using (var connection = new Mono.Data.Sqlite.SqliteConnection("Data Source=" + Database))
-            using (var command = new Mono.Data.Sqlite.SqliteCommand(sql, connection))
-            {
-                connection.Open();
-                command.ExecuteNonQuery();
-            }
         }
 
         /// <summary>

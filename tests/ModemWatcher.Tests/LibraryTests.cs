@@ -65,9 +65,14 @@ namespace ModemWatcher.Tests
         }
     }
 
-    public class LoggingTests
+    public class LoggingTests : IDisposable
     {
         readonly string path = Path.Combine(Path.GetTempPath(), "log-" + Guid.NewGuid().ToString("N") + ".txt");
+
+        public void Dispose()
+        {
+            File.Delete(path);
+        }
 
         [Fact]
         public void WritesEntriesAndFlagsErrors()

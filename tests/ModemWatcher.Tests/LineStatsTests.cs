@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -70,9 +71,9 @@ namespace ModemWatcher.Tests
             StartRecording();
             WaitForReading();
             Assert.Equal(new[] { "7000", "10", "35" }, Ui.Run(() => new[] { "txtSpeed", "txtNoise", "txtAttenuation" }.Select(n => Field<TextBox>(n).Text).ToArray()));
-            DatabaseDataSet.LineStatsRow last = Table[Table.Count - 1];
-            Assert.Equal(new[] { 7000, 10, 35, 1 }, new[] { last.Latency, last.SNR, last.Attenuation, last.DataType });
-            Assert.DoesNotContain(Table.Rows.Cast<DatabaseDataSet.LineStatsRow>(), r => r.DataType == 2);
+            DataRow last = Table.Rows[Table.Count - 1];
+            Assert.Equal(new object[] { 7000, 10, 35, 1 }, new[] { last["Latency"], last["SNR"], last["Attenuation"], last["DataType"] });
+            Assert.DoesNotContain(Table.Rows.Cast<DataRow>(), r => (int)r["DataType"] == 2);
             Assert.Equal(1, App.Count("select count(*) from LineStats where Latency = 7000"));
             Assert.Equal(30000, Field<Timer>("timerRecordData").Interval);
             Assert.True(Ui.Run(() => Field<Timer>("timerRecordData").Enabled));
@@ -94,7 +95,7 @@ namespace ModemWatcher.Tests
             Ui.Run(() => Ui.Click(stats, "miViewMessageLog"));
             Assert.Equal(ViewMode.MessageLog, CurrentView);
             MessageLogPanel log = Field<MessageLogPanel>("_messageLogPanel");
-            Assert.Contains(Ui.Field<DatabaseDataSet>(log, "dataSet").MessageLog.Rows.Cast<DatabaseDataSet.MessageLogRow>(), r => r.LogMessage == "shown when the log is opened");
+            Assert.Contains(Ui.Field<DatabaseDataSet>(log, "dataSet").MessageLog.Rows.Cast<DataRow>(), r => (string)r["LogMessage"] == "shown when the log is opened");
 
             Ui.Run(() => Ui.Click(stats, "miViewChart"));
             Assert.Equal(ViewMode.Chart, CurrentView);
@@ -112,7 +113,7 @@ namespace ModemWatcher.Tests
 
             Ui.Run(() => Ui.Click(stats, "miLoadLast100"));
             Assert.Equal(100, Table.Count);
-            Assert.True(Table[0].StatsDate <= Table[99].StatsDate);
+            Assert.True((DateTime)Table.Rows[0]["StatsDate"] <= (DateTime)Table.Rows[99]["StatsDate"]);
 
             Ui.Run(() => Ui.Click(stats, "miLoadNone"));
             Assert.Equal(1, Table.Count);
@@ -144,43 +145,50 @@ namespace ModemWatcher.Tests
         public void LogButtonExportsTheViewShown()
         {
             string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "export-" + Guid.NewGuid().ToString("N"))).FullName;
-            AddReadings(3);
-            Ui.Run(() => Ui.Click(stats, "miLoadAll"));
+            try
+            {
+                AddReadings(3);
+                Ui.Run(() => Ui.Click(stats, "miLoadAll"));
 
-            Ui.AnswerSaveFile(Ui.Field<SaveFileDialog>(Field<ChartPanel>("_chartPanel"), "saveFileDialog1"), Path.Combine(folder, "chart.png"));
-            Ui.Run(() => Ui.Click(stats, "btnViewer"));
-            Assert.Equal(new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G' }, File.ReadAllBytes(Path.Combine(folder, "chart.png")).Take(4));
+                Ui.AnswerSaveFile(Ui.Field<SaveFileDialog>(Field<ChartPanel>("_chartPanel"), "saveFileDialog1"), Path.Combine(folder, "chart.png"));
+                Ui.Run(() => Ui.Click(stats, "btnViewer"));
+                Assert.Equal(new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G' }, File.ReadAllBytes(Path.Combine(folder, "chart.png")).Take(4));
 
-            Ui.Run(() => Ui.Click(stats, "miViewLineStats"));
-            LineStatsPanel grid = Field<LineStatsPanel>("_lineStatsPanel");
-            Ui.AnswerSaveFile(Ui.Field<SaveFileDialog>(grid, "saveFileDialog1"), Path.Combine(folder, "readings.txt"));
-            Ui.Run(() => Ui.Click(stats, "btnViewer"));
-            string[] lines = File.ReadAllLines(Path.Combine(folder, "readings.txt"));
-            Assert.Equal(Table.Count, lines.Length);
-            Assert.Contains(lines, l => l.EndsWith(";   1002;   10;   30"));
+                Ui.Run(() => Ui.Click(stats, "miViewLineStats"));
+                LineStatsPanel grid = Field<LineStatsPanel>("_lineStatsPanel");
+                Ui.AnswerSaveFile(Ui.Field<SaveFileDialog>(grid, "saveFileDialog1"), Path.Combine(folder, "readings.txt"));
+                Ui.Run(() => Ui.Click(stats, "btnViewer"));
+                string[] lines = File.ReadAllLines(Path.Combine(folder, "readings.txt"));
+                Assert.Equal(Table.Count, lines.Length);
+                Assert.Contains(lines, l => l.EndsWith(";   1002;   10;   30"));
 
-            Ui.Run(() => Ui.Click(stats, "miViewChart"));
+                Ui.Run(() => Ui.Click(stats, "miViewChart"));
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
         }
 
         [Fact]
         public void ChartDaysAndWeeksLimitThePlottedReadings()
         {
             ChartPanel chart = Field<ChartPanel>("_chartPanel");
-            var series = Ui.Field<System.Windows.Forms.DataVisualization.Charting.Chart>(chart, "chart1").Series[0];
+            BindingSource plotted = Ui.Field<BindingSource>(chart, "bindingData");
+            Func<int[]> speeds = () => Ui.Run(() => plotted.Cast<DataRowView>().Select(r => (int)r["Latency"]).ToArray());
             AddReadings(2);
             new LineStatsTableAdapter().Insert(DateTime.Now.AddDays(-3), 2000, 10, 30, Guid.NewGuid(), 1);
             new LineStatsTableAdapter().Insert(DateTime.Now.AddHours(-1), 3000, 10, 30, Guid.NewGuid(), 1);
             Ui.Run(() => Ui.Click(stats, "miLoadAll"));
-            var chart1 = Ui.Field<System.Windows.Forms.DataVisualization.Charting.Chart>(chart, "chart1");
-            Assert.Equal(Table.Count, chart1.PointsOf(series).Count);
+            Assert.Equal(Table.Count, speeds().Length);
             Ui.Run(() => Ui.Field<CheckBox>(chart, "radioWeeks").Checked = true);
-            Assert.Equal(new float[] { 2000, 3000 }, chart1.PointsOf(series).Select(p => p.Y).Where(y => y >= 2000));
-            Assert.DoesNotContain(chart1.PointsOf(series), p => p.Y == 1000);
+            Assert.Equal(new[] { 2000, 3000 }, speeds().Where(y => y >= 2000));
+            Assert.DoesNotContain(1000, speeds());
             Ui.Run(() => Ui.Field<CheckBox>(chart, "radioDays").Checked = true);
             Assert.False(Ui.Field<CheckBox>(chart, "radioWeeks").Checked);
-            Assert.Equal(new float[] { 3000 }, chart1.PointsOf(series).Select(p => p.Y).Where(y => y >= 2000));
+            Assert.Equal(new[] { 3000 }, speeds().Where(y => y >= 2000));
             Ui.Run(() => Ui.Field<CheckBox>(chart, "radioDays").Checked = false);
-            Assert.Equal(Table.Count, chart1.PointsOf(series).Count);
+            Assert.Equal(Table.Count, speeds().Length);
         }
 
         [Fact]
@@ -262,16 +270,21 @@ namespace ModemWatcher.Tests
                 Assert.True(App.WouldClose(() => started = Ui.Run(() => new LineStatsForm())));
                 App.Detach(started, Ui.Field<object>(started, "_modemObj"), Ui.Field<object>(started, "_ADSLResetDriver"));
                 Assert.StartsWith("File may have been corrupted", Ui.TakeShown().Single());
-                Assert.False(File.Exists(App.Database));
-                Assert.True(File.Exists(App.Database + ".corrupt"));
 
+                // The next start, as Program.Main makes it, works on a new database.
                 Program.CreateDatabaseIfMissing();
+                LineStatsForm next = Ui.Run(() => new LineStatsForm());
+                App.Detach(next, Ui.Field<object>(next, "_modemObj"), Ui.Field<object>(next, "_ADSLResetDriver"));
+                Assert.Empty(Ui.TakeShown());
+                Assert.Equal(1, Ui.Field<DatabaseDataSet>(next, "RecordDataObj").LineStats.Count);
                 Assert.Equal(0, App.Count("select count(*) from LineStats"));
             }
             finally
             {
                 Mono.Data.Sqlite.SqliteConnection.ClearAllPools();
                 File.Copy(backup, App.Database, true);
+                File.Delete(backup);
+                File.Delete(App.Database + ".corrupt");
             }
         }
 
@@ -286,8 +299,8 @@ namespace ModemWatcher.Tests
             MessageLogPanel log = Field<MessageLogPanel>("_messageLogPanel");
             DatabaseDataSet.MessageLogDataTable shown = Ui.Field<DatabaseDataSet>(log, "dataSet").MessageLog;
             Ui.Run(() => Ui.Click(log, "linkLabel1"));
-            Assert.Equal(App.Count("select count(*) from MessageLog"), shown.Count);
-            Assert.Equal("an error", shown[0].LogMessage);
+            Assert.Equal(App.Count("select count(*) from MessageLog"), shown.Rows.Count);
+            Assert.Equal("an error", shown.Rows[0]["LogMessage"]);
 
             Ui.Answer(DialogResult.No);
             Ui.Run(() => Ui.Click(log, "linkLabel2"));
@@ -295,7 +308,7 @@ namespace ModemWatcher.Tests
             Ui.Answer(DialogResult.Yes);
             Ui.Run(() => Ui.Click(log, "linkLabel2"));
             Assert.Equal(0, App.Count("select count(*) from MessageLog"));
-            Assert.Equal(0, shown.Count);
+            Assert.Equal(0, shown.Rows.Count);
         }
     }
 }

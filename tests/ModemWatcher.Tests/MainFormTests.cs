@@ -196,24 +196,10 @@ namespace ModemWatcher.Tests
         }
 
         [Fact]
-        public void AboutShowsTheVersionLineAndItsLinkAsksForAnUpdateCheck()
+        public void AboutShowsTheVersionLine()
         {
             AboutPanel about = View<AboutPanel>("View_About");
             Assert.Equal("ModemWatcher version 1.0.0.0 - check for updates", Ui.Run(() => Ui.Field<LinkLabel>(about, "linkLabel3").Text));
-            Assert.Equal(about.GetLinkText(), Ui.Run(() => Ui.Field<LinkLabel>(about, "linkLabel3").Text));
-            bool? manual = null;
-            dUpdateRequest record = m => manual = m;
-            AppAction.CheckForUpdatesRequested += record;
-            try
-            {
-                Ui.Run(() => Ui.Click(about, "linkLabel3"));
-                Assert.True(manual);
-                Ui.WaitUntil(() => !Ui.Field<bool>(form, "processing_update"));
-            }
-            finally
-            {
-                AppAction.CheckForUpdatesRequested -= record;
-            }
         }
     }
 
@@ -244,6 +230,8 @@ namespace ModemWatcher.Tests
         {
             foreach (string file in placed)
                 File.Delete(file);
+            File.Delete(marker);
+            Directory.Delete(remote, true);
         }
 
         static ProductVersionInfo Version(int build)
@@ -261,8 +249,13 @@ namespace ModemWatcher.Tests
 
         List<string> Check(bool manual)
         {
+            return Check(() => AppAction.CheckForUpdates(manual));
+        }
+
+        List<string> Check(Action start)
+        {
             Ui.TakeShown();
-            Ui.Run(() => AppAction.CheckForUpdates(manual));
+            Ui.Run(start);
             try { Ui.WaitUntil(() => !Ui.Field<bool>(form, "processing_update")); }
             catch (Exception) { throw new Exception("shown: " + string.Join(" | ", Ui.TakeShown())); }
             return Ui.TakeShown();
@@ -280,19 +273,19 @@ namespace ModemWatcher.Tests
         }
 
         [Fact]
-        public void ANewerVersionInAFolderAsksAndYesStartsTheLauncherAndCloses()
+        public void ANewerVersionInAFolderAsksFromSettingsOrAboutAndYesStartsTheLauncherAndCloses()
         {
             Launcher(remote, "");
             updater.MakeProductVersionXMLFile(Version(2), remote);
             Ui.Answer(DialogResult.No);
-            Assert.Equal(new[] { Question }, Check(true));
+            Assert.Equal(new[] { Question }, Check(() => Ui.Click(App.View<ModemSettingsForm>("View_Settings"), "cmdCheckForUpdates")));
             Thread.Sleep(1000);
             Assert.False(File.Exists(marker));
 
             Ui.Answer(DialogResult.Yes);
             try
             {
-                Assert.True(App.WouldClose(() => Assert.Equal(new[] { Question }, Check(true))));
+                Assert.True(App.WouldClose(() => Assert.Equal(new[] { Question }, Check(() => Ui.Click(App.View<AboutPanel>("View_About"), "linkLabel3")))));
                 Ui.WaitUntil(() => File.Exists(marker) && File.ReadAllText(marker) != "");
                 Assert.Equal(Constants.UpdateModeUNC, File.ReadAllText(marker));
             }
@@ -331,6 +324,11 @@ namespace ModemWatcher.Tests
             updater.MakeProductVersionXMLFile(Version(1), remote);
             Assert.Equal(new[] { Constants.CheckForUpdatesNoNewUpdateInfo }, Check(true));
             Assert.Empty(Check(false));
+            // An older version, though its later parts are higher, is no update either.
+            ProductVersionInfo older = Version(9);
+            older.ProductVersion.Major = 0;
+            updater.MakeProductVersionXMLFile(older, remote);
+            Assert.Equal(new[] { Constants.CheckForUpdatesNoNewUpdateInfo }, Check(true));
 
             File.Delete(placed[0]);
             Assert.StartsWith(Constants.CheckForUpdatesErrorInfo, Check(false).Single());
@@ -338,7 +336,7 @@ namespace ModemWatcher.Tests
         }
 
         [Fact]
-        public void ASecondStartStartsMinimisedAndChecksForUpdatesOnce()
+        public void ASecondStartStartsMinimisedAndChecksForUpdatesOnlyWhenFirstShown()
         {
             Launcher(remote, "");
             updater.MakeProductVersionXMLFile(Version(2), remote);
@@ -358,6 +356,9 @@ namespace ModemWatcher.Tests
                 Ui.WaitUntil(() => !Ui.Field<bool>(second, "processing_update") && !Ui.Field<bool>(form, "processing_update"));
                 Assert.True(Ui.Field<bool>(second, "first_update"));
                 Assert.Contains(Question, Ui.TakeShown());
+                Ui.Run(() => Ui.Call(second, "MainForm_Shown", second, EventArgs.Empty));
+                Assert.False(Ui.Field<bool>(second, "processing_update"));
+                Assert.Empty(Ui.TakeShown());
             }
             finally
             {

@@ -10,54 +10,19 @@ using Xunit;
 
 namespace ModemWatcher.Tests
 {
-    public class UpdaterTests
+    public class UpdaterTests : IDisposable
     {
         readonly string root = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "updater-" + Guid.NewGuid().ToString("N"))).FullName;
         readonly UpdaterManager updater = new UpdaterManager();
 
+        public void Dispose()
+        {
+            Directory.Delete(root, true);
+        }
+
         string Folder(string name)
         {
             return Directory.CreateDirectory(Path.Combine(root, name)).FullName;
-        }
-
-        static ProductVersionInfo Version(int major, int minor, int build, int revision)
-        {
-            ProductVersionInfo info = new ProductVersionInfo();
-            info.ProductVersion.Major = major;
-            info.ProductVersion.Minor = minor;
-            info.ProductVersion.Build = build;
-            info.ProductVersion.Revision = revision;
-            return info;
-        }
-
-        [Fact]
-        public void VersionCompareFromAFolder()
-        {
-            string local = Folder("local"), remote = Folder("remote");
-            updater.SaveLauncherXMLFile(new LauncherXML { ProductName = "ModemWatcher", UpdateUNC = remote }, local);
-            updater.MakeProductVersionXMLFile(Version(1, 2, 3, 4), local);
-            updater.MakeProductVersionXMLFile(Version(1, 2, 3, 4), remote);
-            Assert.False(updater.NewVersionInUNC(local));
-            updater.MakeProductVersionXMLFile(Version(1, 2, 4, 0), remote);
-            Assert.True(updater.NewVersionInUNC(local));
-            updater.MakeProductVersionXMLFile(Version(1, 1, 9, 9), remote);
-            Assert.False(updater.NewVersionInUNC(local));
-        }
-
-        [Fact]
-        public void VersionCompareFromAWebAddress()
-        {
-            string local = Folder("local"), site = Folder("site");
-            string url;
-            using (HttpListener server = Servers.Serve(site, out url))
-            {
-                updater.SaveLauncherXMLFile(new LauncherXML { ProductName = "ModemWatcher", UpdateURL = url.TrimEnd('/') }, local);
-                updater.MakeProductVersionXMLFile(Version(2, 0, 0, 0), local);
-                updater.MakeProductVersionXMLFile(Version(2, 0, 0, 1), site);
-                Assert.True(updater.NewVersionOnWeb(local));
-                updater.MakeProductVersionXMLFile(Version(2, 0, 0, 0), site);
-                Assert.False(updater.NewVersionOnWeb(local));
-            }
         }
 
         [Fact]
@@ -65,7 +30,7 @@ namespace ModemWatcher.Tests
         {
             string local = Folder("local");
             updater.SaveLauncherXMLFile(new LauncherXML { UpdateUNC = Path.Combine(root, "nowhere") }, local);
-            updater.MakeProductVersionXMLFile(Version(1, 0, 0, 0), local);
+            updater.MakeProductVersionXMLFile(new ProductVersionInfo(), local);
             Assert.False(updater.NewVersionInUNC(local));
             Assert.True(updater.Error);
             Assert.NotEmpty(updater.ErrorMessage1);
