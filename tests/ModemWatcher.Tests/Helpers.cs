@@ -56,13 +56,8 @@ namespace ModemWatcher.Tests
             ready.WaitOne();
         }
 
-        /// <summary>While set, open boxes wait unanswered.</summary>
-        public static bool Hold;
-
         static void AnswerOpenBoxes()
         {
-            if (Hold)
-                return;
             foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
             {
                 if (form is FormBaseMessageBox box && box.Visible && box.Modal)

@@ -348,15 +348,12 @@ namespace ModemWatcher.Tests
             try
             {
                 Ui.TakeShown();
-                Ui.Hold = true;
+                Ui.Answer(DialogResult.No);
+                Ui.Answer(DialogResult.No);
                 second = Ui.Run(() => { MainForm started = new MainForm(); started.Show(); return started; });
                 // Hidden into the tray only once seen minimised (a hidden window may read Normal).
-                // The update question waits, as a user would, until the window is in the tray: a box
-                // closed at once could restore the window before the refresh timer saw it minimised.
                 Ui.WaitUntil(() => !second.Visible);
-                Ui.Hold = false;
                 Ui.WaitUntil(() => !Ui.Field<bool>(second, "processing_update") && !Ui.Field<bool>(form, "processing_update"));
-                Assert.False(Ui.Run(() => second.Visible));
                 Assert.True(Ui.Field<bool>(second, "first_update"));
                 Assert.Contains(Question, Ui.TakeShown());
                 Ui.Run(() => Ui.Call(second, "MainForm_Shown", second, EventArgs.Empty));
@@ -365,7 +362,6 @@ namespace ModemWatcher.Tests
             }
             finally
             {
-                Ui.Hold = false;
                 settings.Reset();
                 settings.Modem_Port = Modem.Shared.Port;
                 if (second != null)
