@@ -60,8 +60,15 @@ namespace ModemWatcher.Tests
         public void RecordingReadsTheModemAtTheChosenIntervalAndStops()
         {
             modem.SetLine(7000, 10, 35, true);
+            Telnet_Zyxel_P_660HW_T modemObj = Field<Telnet_Zyxel_P_660HW_T>("_modemObj");
+            bool reading = false;
+            dResponseMessage requesting = s => reading = true;
+            modemObj.Data_Requesting += requesting;
             StartRecording();
-            // Pressed again while the first read runs: that read is cancelled.
+            // Pressed again while the first read runs: that read is cancelled. The reading thread
+            // may not have begun yet, so the press waits until the read asks the modem.
+            Ui.WaitUntil(() => reading);
+            modemObj.Data_Requesting -= requesting;
             Ui.Run(() => Ui.Click(stats, "btnRecording"));
             Assert.Equal(Recording.StateEnum.Stopping, Recording.State);
             Assert.False(Ui.Run(() => Field<Button>("btnRecording").Enabled));

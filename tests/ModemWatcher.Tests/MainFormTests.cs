@@ -351,7 +351,7 @@ namespace ModemWatcher.Tests
                 Ui.Answer(DialogResult.No);
                 Ui.Answer(DialogResult.No);
                 second = Ui.Run(() => { MainForm started = new MainForm(); started.Show(); return started; });
-                // Hidden into the tray only once seen minimised (a hidden window may read Normal).
+                // Hidden into the tray on the fourth refresh tick.
                 Ui.WaitUntil(() => !second.Visible);
                 Ui.WaitUntil(() => !Ui.Field<bool>(second, "processing_update") && !Ui.Field<bool>(form, "processing_update"));
                 Assert.True(Ui.Field<bool>(second, "first_update"));
