@@ -66,12 +66,12 @@ namespace FenriVo.Updater
             {
                 if (StaticMessages.Messages.Info_YesNo(Constants.CheckForUpdatesYesNoInfo + Environment.NewLine + Environment.NewLine + Constants.CheckForUpdatesYesNoInfo2 + Environment.NewLine + Environment.NewLine +  Constants.CheckForUpdatesYesNoInfo3) == DialogResult.Yes)
                 {
-                    CloseFormForupdate = true;
                     ProcessStartInfo RunInstallAppUpdater = new ProcessStartInfo();
                     RunInstallAppUpdater.UseShellExecute = true;
                     RunInstallAppUpdater.FileName = Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath) + @"\" + Constants.UpdaterLauncherExe;
                     RunInstallAppUpdater.Arguments = UpdateMode;
                     Process.Start(RunInstallAppUpdater);
+                    CloseFormForupdate = true;
                 }
                 else
                     e.Result = null;
@@ -82,7 +82,9 @@ namespace FenriVo.Updater
 
         void UpdateBackgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            if (!CloseFormForupdate)
+            if (e.Error != null)
+                StaticMessages.Messages.Error(Constants.CheckForUpdatesErrorInfo, e.Error.Message);
+            else if (!CloseFormForupdate)
             {
                 if (e.Result != null)
                 {

@@ -98,6 +98,8 @@ namespace FenriVo.Updater
         public bool NewVersionInUNC(string LocalFolderPath)
         {
             LauncherXML launcherXML = LoadLauncherXMLFile(LocalFolderPath);
+            if (launcherXML == null)
+                return false;
             string UNCStr = launcherXML.UpdateUNC;
             string ProductName = launcherXML.ProductName;
 
@@ -128,6 +130,8 @@ namespace FenriVo.Updater
         public bool NewVersionOnWeb(string LocalFolderPath)
         {
             LauncherXML launcherXML = LoadLauncherXMLFile(LocalFolderPath);
+            if (launcherXML == null)
+                return false;
             string UNCStr = launcherXML.UpdateURL;
             string ProductName = launcherXML.ProductName;
 
@@ -453,6 +457,7 @@ namespace FenriVo.Updater
         public void DownloadFileFromWebsite(string TargetPath, string URL, string pFileName, bool IsZippedFile)
         {
             Error = false;
+            fileStreamInterupt = FileStreamInteruptType.Continue;
             try
             {
                 string FileToDownload;
@@ -548,6 +553,9 @@ namespace FenriVo.Updater
                 {
                     foreach (ZipEntry e in zip)
                     {
+                        // An entry whose path leads out of the unzip folder is refused, and nothing is run.
+                        if (!Path.GetFullPath(Path.Combine(UnzipPath, e.FileName.Replace('\\', '/'))).StartsWith(Path.GetFullPath(UnzipPath).TrimEnd('/', '\\') + Path.DirectorySeparatorChar))
+                            throw new IOException("Zip entry outside the unzip folder: " + e.FileName);
                         e.Extract(UnzipPath, ExtractExistingFileAction.OverwriteSilently);
                     }
                 }

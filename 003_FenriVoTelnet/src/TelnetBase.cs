@@ -377,13 +377,13 @@ namespace FenriVo.Telnet
                                 int inputoption = tcpSocket.GetStream().ReadByte();
                                 if (inputoption == -1) break;
                                 tcpSocket.GetStream().WriteByte((byte)Verbs.IAC);
-                                // For SGA the reply agrees: DO gets WILL and any other verb gets
-                                // DO. Every other option is refused: DO gets WONT and the rest get
-                                // DONT.
-                                if (inputoption == (int)Options.SGA)
+                                // For SGA an offer or a request is agreed to: DO gets WILL and WILL
+                                // gets DO. Anything else is refused or its refusal acknowledged:
+                                // DO and DONT get WONT, WILL and WONT get DONT.
+                                if (inputoption == (int)Options.SGA && (inputverb == (int)Verbs.DO || inputverb == (int)Verbs.WILL))
                                     tcpSocket.GetStream().WriteByte(inputverb == (int)Verbs.DO ? (byte)Verbs.WILL : (byte)Verbs.DO);
                                 else
-                                    tcpSocket.GetStream().WriteByte(inputverb == (int)Verbs.DO ? (byte)Verbs.WONT : (byte)Verbs.DONT);
+                                    tcpSocket.GetStream().WriteByte(inputverb == (int)Verbs.DO || inputverb == (int)Verbs.DONT ? (byte)Verbs.WONT : (byte)Verbs.DONT);
                                 tcpSocket.GetStream().WriteByte((byte)inputoption);
                                 break;
                             // Other two-byte commands after IAC are discarded.

@@ -20,7 +20,7 @@ namespace FenriVo.Telnet
         {
             string Result = Read();
 
-            if (!Result.TrimEnd().EndsWith(Prompts.Password)) throw new Exception(UserLoginReqd_Err);
+            if (!Result.TrimEnd().EndsWith(Prompts.Login)) throw new Exception(UserLoginReqd_Err);
             WriteLine(Username);
 
             Result += Read();

@@ -25,6 +25,7 @@ namespace FenriVo.Telnet
     /// </summary>
     public static class Prompts
     {
+        public const string Login = "login:";
         public const string Password = "Password:";
         public const string Normal = ">";
         public const string Admin = "#";

@@ -44,9 +44,11 @@ namespace FenriVo.Telnet
                 System.Threading.Thread.Sleep(ConnectionTimeout_ms);
                 CallMessageReturned(sb.ToString());
             }
-            // Contains, not EndsWith, so a prompt character anywhere in the reply ends the wait.
+            // Contains, not EndsWith, so a prompt character anywhere in the reply ends the wait; a
+            // connection the modem has closed, with nothing left to read, ends it too.
             while(!sb.ToString().Contains(Prompts.IPPrompt) && 
-                  !sb.ToString().Contains(Prompts.Normal));
+                  !sb.ToString().Contains(Prompts.Normal) &&
+                  !(tcpSocket.Client.Poll(0, System.Net.Sockets.SelectMode.SelectRead) && tcpSocket.Available == 0));
             return sb.ToString();
         }
 

@@ -36,10 +36,9 @@ namespace Extensions
         {
             string Pattern = ToFindString.ToLower();
 
-            // The text is used as a regular expression, so characters such as '.' or '*' match as
-            // patterns rather than literally. Both strings are lower-cased first, so counting
-            // ignores case.
-            Regex RX = new Regex(Pattern);
+            // The text is escaped, so characters such as '.' or '*' match literally. Both strings
+            // are lower-cased first, so counting ignores case.
+            Regex RX = new Regex(Regex.Escape(Pattern));
 
             return RX.Matches(SourceString.ToLower()).Count;
         }
@@ -47,10 +46,10 @@ namespace Extensions
 
         public static object SelectedRow(this DataGridView grid)
         {
-            if (grid.CurrentCell != null)
+            if (grid.CurrentCell != null && grid.SelectedRows.Count > 0)
             {
-                // This requires at least one selected row whose bound item is a DataRowView;
-                // otherwise the indexer or the cast throws.
+                // The first selected row's bound item must be a DataRowView; otherwise the cast
+                // throws. With no row selected there is no row to return.
                 System.Data.DataRowView DRV = (System.Data.DataRowView)grid.SelectedRows[0].DataBoundItem;
                 System.Data.DataRow row = DRV.Row;
                 return row;

@@ -207,22 +207,22 @@ namespace FenriVo.HTMLUtils
         /// </summary>
         public void AddTitle(string text)
         {
-            HTMLBody += "<p class=\"title\">" + text + "</ p >";
+            HTMLBody += "<p class=\"title\">" + text + "</p>";
         }
 
         public void AddContentHeader0(string text)
         {
-            HTMLBody += "<p class=\"content_header0\">" + text + "</ p >";
+            HTMLBody += "<p class=\"content_header0\">" + text + "</p>";
         }
 
         public void AddContentHeader1(string text)
         {
-            HTMLBody += "<p class=\"content_header1\">" + text + "</ p >";
+            HTMLBody += "<p class=\"content_header1\">" + text + "</p>";
         }
 
         public void AddContent(string text)
         {
-            HTMLBody += "<p class=\"content\">" + text + "</ p >";
+            HTMLBody += "<p class=\"content\">" + text + "</p>";
         }
 
         /// <summary>
@@ -231,7 +231,7 @@ namespace FenriVo.HTMLUtils
         /// </summary>
         public void AddParagraphDivider(string text = "<<<>>>")
         {
-            HTMLBody += "<p class=\"paragraph_divider\">" + text + "</ p >";
+            HTMLBody += "<p class=\"paragraph_divider\">" + text + "</p>";
         }
 
         /// <summary>

@@ -15,9 +15,7 @@ namespace FenriVo.Messaging.FenriVo.Messaging.Globals
             // Zero or a negative count skips the loop and returns an empty string.
             for (int i = 1; i <= NumberOfLinesToAdd; i++)
             {
-                // Verbatim literal, so each pass appends the two characters backslash and n rather
-                // than a line-break character; 3 gives six characters.
-                retVal += @"\n";
+                retVal += "\n";
             }
             return retVal;
         }
@@ -29,8 +27,7 @@ namespace FenriVo.Messaging.FenriVo.Messaging.Globals
             string retVal = string.Empty;
             for (int i = 1; i <= NumberOfLinesToRemove; i++)
             {
-                // Also verbatim: appends backslash and b, not a backspace character.
-                retVal += @"\b";
+                retVal += "\b";
             }
             return retVal;
         }

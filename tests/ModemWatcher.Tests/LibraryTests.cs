@@ -59,8 +59,8 @@ namespace ModemWatcher.Tests
         [Fact]
         public void MessagePartsRepeatTheirEscapes()
         {
-            Assert.Equal(@"\n\n\n", MessageParts.NewLine(3));
-            Assert.Equal(@"\b\b", MessageParts.BackSpace(2));
+            Assert.Equal("\n\n\n", MessageParts.NewLine(3));
+            Assert.Equal("\b\b", MessageParts.BackSpace(2));
             Assert.Equal("", MessageParts.NewLine(0));
         }
     }
@@ -134,6 +134,8 @@ namespace ModemWatcher.Tests
             {
                 Encryption.key = Encryption.NewKey();
                 Assert.Equal(24, Encryption.key.Length);
+                // The key's bytes above 127 are kept, not turned into '?'.
+                Assert.Contains(Enumerable.Range(0, 4).Select(i => Encryption.NewKey()), k => k.Any(c => c > 127));
                 Assert.NotEqual(secret, Encryption.Encrypt("modem password"));
                 Assert.Equal("modem password", Encryption.Decrypt(Encryption.Encrypt("modem password")));
             }
@@ -175,10 +177,11 @@ namespace ModemWatcher.Tests
         }
 
         [Fact]
-        public void CountOccuranceIgnoresCaseAndReadsAPattern()
+        public void CountOccuranceIgnoresCaseAndCountsTheTextAsItStands()
         {
             Assert.Equal(3, "Ras> ras> RAS>".CountOccurance("ras"));
-            Assert.Equal(4, "a.b.".CountOccurance("."));
+            Assert.Equal(2, "a.b.".CountOccurance("."));
+            Assert.Equal(1, "f(x)".CountOccurance("("));
         }
 
         [Fact]
@@ -201,6 +204,8 @@ namespace ModemWatcher.Tests
                     Assert.Same(grid.Rows[1], grid.FocusedRow());
                     Assert.Equal(20, ((DataRowView)grid.FocusedRowObject())["Value"]);
                     Assert.Same(table.Rows[1], grid.SelectedRow());
+                    grid.Rows[1].Selected = false;
+                    Assert.Null(grid.SelectedRow());
                     grid.CurrentCell = null;
                     Assert.Equal(-1, grid.FocusedIndex());
                     Assert.Null(grid.FocusedRow());
@@ -224,8 +229,8 @@ namespace ModemWatcher.Tests
             Assert.StartsWith("<html><head>", panel.HTMLBody);
             Assert.Contains("background-color: #EEEEEE;", panel.HTMLBody);
             Assert.Contains("font-family: Arial;", panel.HTMLBody);
-            Assert.Contains("<p class=\"title\">Line</ p >", panel.HTMLBody);
-            Assert.Contains("<p class=\"content\">Speed</ p ><hr>", panel.HTMLBody);
+            Assert.Contains("<p class=\"title\">Line</p>", panel.HTMLBody);
+            Assert.Contains("<p class=\"content\">Speed</p><hr>", panel.HTMLBody);
             Assert.EndsWith("</body ></html>", panel.HTMLBody);
         }
 

@@ -282,6 +282,21 @@ namespace ModemWatcher.Tests
             Thread.Sleep(1000);
             Assert.False(File.Exists(marker));
 
+            // Yes with no launcher beside the program: the failure is said and the program stays.
+            File.Move(placed[2], placed[2] + ".aside");
+            try
+            {
+                Ui.Answer(DialogResult.Yes);
+                List<string> shown = null;
+                Assert.False(App.WouldClose(() => shown = Check(true)));
+                Assert.Equal(Question, shown[0]);
+                Assert.StartsWith(Constants.CheckForUpdatesErrorInfo, shown[1]);
+            }
+            finally
+            {
+                File.Move(placed[2] + ".aside", placed[2]);
+            }
+
             Ui.Answer(DialogResult.Yes);
             try
             {

@@ -41,26 +41,56 @@ namespace ModemWatcher.Tests
             Assert.Equal(LoginStatusEnum.LoggedOut, telnet.LoginStatus);
         }
 
+        /// <summary>
+        /// A server on a free port that sends each reply of the script, the first at once and each
+        /// later one after a line from the client, then closes after the pause; the client's lines
+        /// go into the list.
+        /// </summary>
+        static int Scripted(List<string> received, int pause, params string[] replies)
+        {
+            TcpListener server = new TcpListener(IPAddress.Loopback, 0);
+            server.Start();
+            new Thread(() =>
+            {
+                using (TcpClient client = server.AcceptTcpClient())
+                {
+                    NetworkStream stream = client.GetStream();
+                    for (int i = 0; i < replies.Length; i++)
+                    {
+                        if (i > 0)
+                        {
+                            StringBuilder line = new StringBuilder();
+                            for (int b = stream.ReadByte(); b != '\n' && b != -1; b = stream.ReadByte())
+                                line.Append((char)b);
+                            received.Add(line.ToString().Trim());
+                        }
+                        byte[] reply = Encoding.ASCII.GetBytes(replies[i]);
+                        stream.Write(reply, 0, reply.Length);
+                    }
+                    Thread.Sleep(pause);
+                }
+                server.Stop();
+            }) { IsBackground = true }.Start();
+            return ((IPEndPoint)server.LocalEndpoint).Port;
+        }
+
         [Fact]
         public void ServerThatAsksNoPasswordRaisesNotRequested()
         {
-            TcpListener silent = new TcpListener(IPAddress.Loopback, 0);
-            silent.Start();
-            new Thread(() =>
-            {
-                using (TcpClient client = silent.AcceptTcpClient())
-                {
-                    byte[] banner = Encoding.ASCII.GetBytes("Welcome\r\nras> ");
-                    client.GetStream().Write(banner, 0, banner.Length);
-                    Thread.Sleep(8000);
-                }
-            }) { IsBackground = true }.Start();
-            Telnet_Zyxel_P_660HW_T telnet = new Telnet_Zyxel_P_660HW_T("127.0.0.1", ((IPEndPoint)silent.LocalEndpoint).Port, Modem.Password);
+            Telnet_Zyxel_P_660HW_T telnet = new Telnet_Zyxel_P_660HW_T("127.0.0.1", Scripted(new List<string>(), 8000, "Welcome\r\nras> "), Modem.Password);
             List<string> notRequested = new List<string>();
             telnet.LoginFailed_NotRequested += notRequested.Add;
             Assert.True(telnet.Connect());
             Assert.Single(notRequested);
             Assert.Equal(TelnetStateEnum.Disconnected, telnet.TelnetState);
+
+            // A server that closes the connection without a prompt ends the wait for one.
+            telnet = new Telnet_Zyxel_P_660HW_T("127.0.0.1", Scripted(new List<string>(), 0, "Welcome\r\n"), Modem.Password);
+            telnet.LoginFailed_NotRequested += notRequested.Add;
+            Thread connecting = new Thread(() => telnet.Connect()) { IsBackground = true };
+            connecting.Start();
+            Assert.True(connecting.Join(20000));
+            Assert.Equal(2, notRequested.Count);
         }
 
         [Fact]
@@ -89,10 +119,12 @@ namespace ModemWatcher.Tests
         [Fact]
         public void GenericLoginAnswersBothPrompts()
         {
-            Telnet_Generic telnet = new Telnet_Generic("127.0.0.1", modem.Port);
+            List<string> received = new List<string>();
+            Telnet_Generic telnet = new Telnet_Generic("127.0.0.1", Scripted(received, 2000, "Welcome\r\nlogin: ", "Password: ", "\r\nhost> "));
             Assert.True(telnet.Connect());
             string result = telnet.Login("admin", Modem.Password);
             Assert.EndsWith(">", result.TrimEnd());
+            Assert.Equal(new[] { "admin", Modem.Password }, received);
             telnet.Disconnect();
         }
 

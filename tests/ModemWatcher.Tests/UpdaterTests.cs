@@ -36,6 +36,9 @@ namespace ModemWatcher.Tests
             Assert.NotEmpty(updater.ErrorMessage1);
             Assert.False(updater.Error);
             Assert.Empty(updater.ErrorMessage1);
+            // No launcher file beside the program is no update either.
+            Assert.False(updater.NewVersionInUNC(Folder("bare")));
+            Assert.False(updater.NewVersionOnWeb(Folder("bare")));
         }
 
         [Fact]

@@ -29,7 +29,7 @@ namespace Extensions
 
         public static object SelectedRow(this System.Windows.Forms.DataGridView grid)
         {
-            if (grid.CurrentCell != null)
+            if (grid.CurrentCell != null && grid.SelectedRows.Count > 0)
             {
                 return ((System.Data.DataRowView)grid.SelectedRows[0].DataBoundItem).Row;
             }

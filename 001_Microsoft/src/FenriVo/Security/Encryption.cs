@@ -18,7 +18,7 @@ namespace FenriVo.Security
 
             System.Security.Cryptography.TripleDESCryptoServiceProvider des = new System.Security.Cryptography.TripleDESCryptoServiceProvider();
 
-            des.Key = Encoding.UTF8.GetBytes(key);
+            des.Key = Encoding.GetEncoding(28591).GetBytes(key);
             des.Mode = System.Security.Cryptography.CipherMode.ECB;
             des.Padding = System.Security.Cryptography.PaddingMode.PKCS7;
             var desEncrypt = des.CreateEncryptor();
@@ -46,7 +46,7 @@ namespace FenriVo.Security
             var inputBytes = Convert.FromBase64String(input);
             System.Security.Cryptography.TripleDESCryptoServiceProvider des = new System.Security.Cryptography.TripleDESCryptoServiceProvider();
 
-            des.Key = Encoding.UTF8.GetBytes(key);
+            des.Key = Encoding.GetEncoding(28591).GetBytes(key);
             des.Mode = System.Security.Cryptography.CipherMode.ECB;
             des.Padding = System.Security.Cryptography.PaddingMode.PKCS7;
             var desDecrypt = des.CreateDecryptor();
@@ -60,7 +60,7 @@ namespace FenriVo.Security
         {
             System.Security.Cryptography.TripleDESCryptoServiceProvider des = (System.Security.Cryptography.TripleDESCryptoServiceProvider)System.Security.Cryptography.TripleDES.Create();
 
-            return Encoding.ASCII.GetString(des.Key);
+            return Encoding.GetEncoding(28591).GetString(des.Key);
         }
     }
 }
