@@ -595,9 +595,10 @@ public sealed partial class LineStatsForm : BaseUserControl
             else
                 e.Cancel = true;
         }
-        catch
+        catch (Exception ex)
         {
-
+            // A failed read is handed to the completion, which reports it and stores no reading.
+            e.Result = ex;
         }
         finally
         {
@@ -614,6 +615,7 @@ public sealed partial class LineStatsForm : BaseUserControl
             AppState.RecordingThread.State = AppState.RecordingThread.StateEnum.NotBusy;
             if (e.Cancelled){ AppState.Recording.State = AppState.Recording.StateEnum.Stopped; }
             else if (AppState.App.State == AppState.App.StateEnum.TryingToClose){ AppAction.CloseApplication(); }
+            else if (e.Result is Exception) { throw (Exception)e.Result; }
             else
             {
                 ReadingsToDataBaseAndDataSet();

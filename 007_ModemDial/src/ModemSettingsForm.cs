@@ -695,7 +695,8 @@ public sealed class ModemSettingsForm : BaseUserControl
 
     private void cmdOK_Click(object sender, EventArgs e)
     {
-        if (_Ok)
+        // Each group keeps its own error, so a valid field cannot hide another group's invalid one.
+        if (_Ok && errorProvider1.GetError(grpModem) == string.Empty && errorProvider1.GetError(grpADSL) == string.Empty && errorProvider1.GetError(grpProxy) == string.Empty)
         {             
                 SaveSettings();
         }
@@ -713,7 +714,7 @@ public sealed class ModemSettingsForm : BaseUserControl
         {
             cmdTestConnection.Enabled = false;
             prgTestConnection.Visible = true;
-            bgwTestConnection.RunWorkerAsync();
+            bgwTestConnection.RunWorkerAsync(new string[] { txtTCPAddress.Text, txtPort.Text, txtPassword.Text });
         }
     }
 
@@ -742,7 +743,9 @@ public sealed class ModemSettingsForm : BaseUserControl
 
     private void bgwTestConnection_DoWork(object sender, DoWorkEventArgs e)
     {
-        _telnet = new Telnet_Zyxel_P_660HW_T(txtTCPAddress.Text, Convert.ToInt32(txtPort.Text), txtPassword.Text);
+        // The address, port and password are read on the UI thread and handed in.
+        string[] details = (string[])e.Argument;
+        _telnet = new Telnet_Zyxel_P_660HW_T(details[0], Convert.ToInt32(details[1]), details[2]);
         _telnet.LoggedIn += new dResponseMessage(ShowWorkerMessage);
         _telnet.ErrorRaised += new dResponseMessage(ShowWorkerMessage);
         // Connect and Disconnect run back to back; the outcome reaches the user only through the
@@ -753,9 +756,11 @@ public sealed class ModemSettingsForm : BaseUserControl
 
     private void bgwTestConnection_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
     {
-        // The progress bar is not hidden here; ShowWorkerMessage hides it when a login or error
-        // message arrives.
+        // ShowWorkerMessage hides the progress bar when a login or error message arrives, or here
+        // when the work itself failed.
         cmdTestConnection.Enabled = true;
+        if (e.Error != null)
+            ShowWorkerMessage(e.Error.Message);
     }
 
     private void cboType_Validating(object sender, CancelEventArgs e)
@@ -776,10 +781,10 @@ public sealed class ModemSettingsForm : BaseUserControl
 
     private void txtPort_Validating(object sender, CancelEventArgs e)
     {
-       // Accepted port range is 1 to 999999.
-       if(txtPort.Text.IsInRange(1,999999)==false)
+       // Accepted port range is 1 to 65535.
+       if(txtPort.Text.IsInRange(1,65535)==false)
        {
-           this.errorProvider1.SetError(grpModem, "Must be between 1 to 999999");
+           this.errorProvider1.SetError(grpModem, "Must be between 1 to 65535");
            _Ok = false;
        }
        else
@@ -795,9 +800,9 @@ public sealed class ModemSettingsForm : BaseUserControl
         {
             // The proxy port is checked only while the proxy box is ticked; an unticked proxy
             // allows any text.
-            if (txtPort1.Text.IsInRange(1, 999999) == false)
+            if (txtPort1.Text.IsInRange(1, 65535) == false)
             {
-                this.errorProvider1.SetError(grpProxy, "Must be between 1 to 999999");
+                this.errorProvider1.SetError(grpProxy, "Must be between 1 to 65535");
                 _Ok = false;
             }
             else

@@ -27,7 +27,8 @@ public static class Program
         {
             if (File.Exists(connection.DataSource))
                 return;
-            new SqlCeEngine(connectionString).CreateDatabase();
+            using (SqlCeEngine engine = new SqlCeEngine(connectionString))
+                engine.CreateDatabase();
             string schema;
             using (StreamReader reader = new StreamReader(typeof(Program).Assembly.GetManifestResourceStream("ModemWatcher.Data.Schema.sql")))
             {

@@ -108,7 +108,7 @@ namespace System.Data.SqlServerCe
         public void Dispose() { _inner.Dispose(); }
     }
 
-    public class SqlCeEngine
+    public class SqlCeEngine : IDisposable
     {
         readonly string _file;
 
@@ -149,5 +149,8 @@ namespace System.Data.SqlServerCe
                 File.Delete(_file);
             }
         }
+
+        /// <summary>Nothing is held open between calls.</summary>
+        public void Dispose() { }
     }
 }

@@ -51,16 +51,16 @@ namespace ModemWatcher.Tests
         }
 
         [Fact]
-        public void PresetButtonsSendTheirQueriesAsWired()
+        public void PresetButtonsSendTheirQueries()
         {
             modem.SetLine(6000, 11, 33, false);
             Press("btnGetChannelData");
             Assert.Contains("Channel Line Rate Downstream:   6000 kbps", Output);
             Press("btnGetLineData");
             Assert.Contains("noise margin downstream: 11 db", Output);
-            Press("btnResetADSL");
-            Assert.Contains("ADSL line is down", Output);
             Press("btnStatusLoginResponse");
+            Assert.Contains("ADSL line is down", Output);
+            Press("btnResetADSL");
             Assert.Contains("ADSL line reset", Output);
             Assert.True(modem.LineIsUp());
             Disconnect();
@@ -179,9 +179,13 @@ namespace ModemWatcher.Tests
             Show();
             Set("txtPort", "0");
             Validate("txtPort", "txtPort_Validating");
-            Assert.Equal("Must be between 1 to 999999", ErrorOn("grpModem"));
+            Assert.Equal("Must be between 1 to 65535", ErrorOn("grpModem"));
             Set("txtPassword", "not saved");
             Ui.TakeShown();
+            Ui.Run(() => Ui.Click(settingsView, "cmdOK"));
+            Assert.Equal(new[] { "Options are not correctly set" }, Ui.TakeShown());
+            // A valid field of another group checked later does not let the invalid port through.
+            Validate("txtADSLPeriod", "cboType_Validating");
             Ui.Run(() => Ui.Click(settingsView, "cmdOK"));
             Assert.Equal(new[] { "Options are not correctly set" }, Ui.TakeShown());
             Assert.Equal(Modem.Password, Properties.Settings.Default.Modem_PW);
@@ -207,7 +211,7 @@ namespace ModemWatcher.Tests
             Assert.Equal("Required", ErrorOn("grpProxy"));
             Set("txtPort1", "x");
             Validate("txtPort1", "txtProxyPort_Validating");
-            Assert.Equal("Must be between 1 to 999999", ErrorOn("grpProxy"));
+            Assert.Equal("Must be between 1 to 65535", ErrorOn("grpProxy"));
             Ui.Run(() => { Control<CheckBox>("chkProxy").Checked = false; Ui.Call(settingsView, "chkProxy_Click", null, EventArgs.Empty); });
             Assert.Equal("", ErrorOn("grpProxy"));
             Assert.True(Ui.Field<bool>(settingsView, "_Ok"));
@@ -269,6 +273,14 @@ namespace ModemWatcher.Tests
             Ui.WaitUntil(() => Control<Button>("cmdTestConnection").Enabled && Ui.Shown.Count > 0);
             Assert.Equal(new[] { "" }, Ui.TakeShown());
             Assert.False(Ui.Run(() => Control<ProgressBar>("prgTestConnection").Visible));
+
+            // A port that is no number fails the work itself: that is said too.
+            Set("txtPort", "x");
+            Ui.Run(() => Ui.Click(settingsView, "cmdTestConnection"));
+            Ui.WaitUntil(() => Control<Button>("cmdTestConnection").Enabled && Ui.Shown.Count > 0);
+            Assert.NotEqual("", Ui.TakeShown().Single());
+            Assert.False(Ui.Run(() => Control<ProgressBar>("prgTestConnection").Visible));
+            Set("txtPort", modem.Port.ToString());
         }
 
         [Fact]

@@ -218,7 +218,7 @@ namespace ModemWatcher.Tests
             Assert.Equal(1, App.Count("select count(*) from MessageLog where LogMessage = 'Modem returned on-line, timer is being canceled'"));
 
             // The countdown running out: the reset stops recording, resets the line over Telnet,
-            // and sets recording to start again five minutes later.
+            // and sets recording to start again five minutes later, pausing until then.
             modem.SetLine(0, 0, 0, false);
             WaitForReading();
             Assert.True(Ui.Run(() => countdown.Enabled));
@@ -226,7 +226,7 @@ namespace ModemWatcher.Tests
             Assert.False(countdown.Enabled);
             Assert.Equal(Recording.StateEnum.Stopped, Recording.State);
             ADSLReset reset = Field<ADSLReset>("_ADSLResetDriver");
-            Ui.WaitUntil(() => ADSL.State == ADSL.StateEnum.NotMonitored && !Ui.Field<System.ComponentModel.BackgroundWorker>(reset, "Bworker").IsBusy, 60);
+            Ui.WaitUntil(() => ADSL.State == ADSL.StateEnum.BeenResetAndPausingFor5MinBeforeRestartingRec && !Ui.Field<System.ComponentModel.BackgroundWorker>(reset, "Bworker").IsBusy, 60);
             Assert.True(modem.LineIsUp());
             Assert.True(Flags.WasRecordingWhenDisconnectIssued);
             System.Timers.Timer restart = Ui.Field<System.Timers.Timer>(reset, "timer_Restart");

@@ -137,9 +137,8 @@ namespace ModemWatcher.CommonClasses
                     timer_Restart.Interval = 5 * 60000; // 5 Mins
                     timer_Restart.Enabled = true;
                 }
-                // This runs after the branch above as well, so the state ends as NotMonitored even
-                // when the restart timer is pending.
-                AppState.ADSL.State = AppState.ADSL.StateEnum.NotMonitored;
+                else
+                    AppState.ADSL.State = AppState.ADSL.StateEnum.NotMonitored;
             }
             catch (Exception E)
             {

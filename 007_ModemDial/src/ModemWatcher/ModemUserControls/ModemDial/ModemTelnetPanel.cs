@@ -252,14 +252,19 @@ namespace ModemWatcher.ModemUserControls.ModemDial
       this.btnStatus.Text = StringTable.nh(-239318984);
     }
     /// <summary>
-    /// Only designer components are disposed here. The telnet session and the settings subscription
-    /// are left as they are.
+    /// Besides the designer components, the settings subscription is dropped and a connected
+    /// session closed.
     /// </summary>
     protected override void Dispose(bool disposing)
     {
       if (disposing && this.components != null)
       {
         this.components.Dispose();
+      }
+      if (disposing)
+      {
+        AppAction.UpdateSettings_LoginDetailsChanged -= new dUpdateSettings_LoginDetailsChanged(this.telnet.Update_ConnectionProperties);
+        this.ResetOutput();
       }
       base.Dispose(disposing);
     }
@@ -348,7 +353,7 @@ namespace ModemWatcher.ModemUserControls.ModemDial
       this.btnStatusLoginResponse.TabIndex = 3;
       this.btnStatusLoginResponse.Text = "LoginWithPW";
       this.btnStatusLoginResponse.UseVisualStyleBackColor = true;
-      this.btnStatusLoginResponse.Click += new EventHandler(this.ResetAdsl_Click);
+      this.btnStatusLoginResponse.Click += new EventHandler(this.GetSyncStatus_Click);
       this.btnStatus.FlatStyle = FlatStyle.Flat;
       this.btnStatus.Location = new System.Drawing.Point(6, 19);
       this.btnStatus.Name = "btnStatus";
@@ -397,7 +402,7 @@ namespace ModemWatcher.ModemUserControls.ModemDial
       this.btnResetADSL.TabIndex = 3;
       this.btnResetADSL.Text = "ResetADSL";
       this.btnResetADSL.UseVisualStyleBackColor = true;
-      this.btnResetADSL.Click += new EventHandler(this.GetSyncStatus_Click);
+      this.btnResetADSL.Click += new EventHandler(this.ResetAdsl_Click);
       this.btnGetLineData.FlatStyle = FlatStyle.Flat;
       this.btnGetLineData.Location = new System.Drawing.Point(164, 19);
       this.btnGetLineData.Name = "btnGetLineData";
