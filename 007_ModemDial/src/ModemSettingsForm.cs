@@ -647,14 +647,14 @@ public sealed class ModemSettingsForm : BaseUserControl
         _updater.SaveProxySettings(pd);
 
         // The launcher XML supplies the product name that forms the folder of the proxy file, so
-        // that file is skipped if loading it fails.
+        // that file is skipped if it is missing or loading it fails.
         var xml = _updater.LoadLauncherXMLFile(Path.GetDirectoryName(Application.ExecutablePath));
 
         if (_updater.Error == true)
         {
             Messages.Error("Updater: ", _updater.ErrorMessage1);
         }
-        else
+        else if (xml != null)
         {
 
             var px = new ProxyXML();

@@ -221,10 +221,12 @@ namespace ModemWatcher.Tests
         public void OkSavesEverySettingAndPushesItToTheRunningProgram()
         {
             string launcher = Path.Combine(App.ProgramFolder, Constants.LauncherXMLFileName_Default);
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Launcher.xml"), launcher, true);
             try
             {
                 Show();
+                // With no launcher file beside the program, only the proxy file is skipped.
+                Ui.Run(() => Ui.Click(settingsView, "cmdOK"));
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Launcher.xml"), launcher, true);
                 Set("txtADSLPeriod", "6");
                 Set("txtProxyType", "http");
                 Set("txtAddress", "proxy.local");
