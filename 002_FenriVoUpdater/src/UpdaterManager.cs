@@ -549,12 +549,13 @@ namespace FenriVo.Updater
             {
                 string FileNameToUnzip = pFileName + Constants.ZipFileNameExtension;
                 string target = ZipPath + @"\" + FileNameToUnzip;
+                // An entry whose path leads out of the unzip folder is refused, and nothing is run.
+                string unzipRoot = Path.GetFullPath(UnzipPath).TrimEnd('/', '\\') + Path.DirectorySeparatorChar;
                 using (ZipFile zip = ZipFile.Read(target))
                 {
                     foreach (ZipEntry e in zip)
                     {
-                        // An entry whose path leads out of the unzip folder is refused, and nothing is run.
-                        if (!Path.GetFullPath(Path.Combine(UnzipPath, e.FileName.Replace('\\', '/'))).StartsWith(Path.GetFullPath(UnzipPath).TrimEnd('/', '\\') + Path.DirectorySeparatorChar))
+                        if (!Path.GetFullPath(Path.Combine(UnzipPath, e.FileName.Replace('\\', '/'))).StartsWith(unzipRoot))
                             throw new IOException("Zip entry outside the unzip folder: " + e.FileName);
                         e.Extract(UnzipPath, ExtractExistingFileAction.OverwriteSilently);
                     }
