@@ -216,8 +216,8 @@ public sealed partial class LineStatsForm : BaseUserControl
     }
     private void RecordData_DelayTimerRestart(int newInterval, string LogEntry)
     {
-        // Waits until the modem reconnects before restarting the timer; this blocks whichever
-        // thread called it, including the UI thread.
+        // Waits until the modem reconnects before restarting the timer. On the UI thread Pause
+        // keeps handling window messages, so the window stays live and the reset can complete.
         while(AppState.ADSL.State == AppState.ADSL.StateEnum.BeingReset)
         {
             FenriVo.CommonClasses.DateMethods.Pause(1);
