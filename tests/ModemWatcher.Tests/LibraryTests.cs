@@ -9,7 +9,7 @@ using Extensions;
 using FenriVo.HTMLUtils;
 using FenriVo.Logging;
 using FenriVo.Messaging;
-using FenriVo.Messaging.FenriVo.Messaging.Globals;
+using FenriVo.Messaging.Globals;
 using FenriVo.Security;
 using ZALBEMEX;
 using Xunit;

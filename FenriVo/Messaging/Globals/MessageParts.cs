@@ -1,4 +1,4 @@
-namespace FenriVo.Messaging.FenriVo.Messaging.Globals
+namespace FenriVo.Messaging.Globals
 {
     /// <summary>
     /// Methods specific to program messaging.
