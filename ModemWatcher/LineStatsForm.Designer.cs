@@ -208,7 +208,7 @@ partial class LineStatsForm
         this.btnClearError.Name = "btnClearError";
         this.btnClearError.Size = new System.Drawing.Size(18, 17);
         this.btnClearError.TabIndex = 16;
-        this.btnClearError.Text = StringTable.nh(-239319617);
+        this.btnClearError.Text = StringTable.GetString(-239319617);
         this.btnClearError.UseVisualStyleBackColor = true;
         this.btnClearError.Visible = false;
         // 
@@ -231,7 +231,7 @@ partial class LineStatsForm
         this.lblErrorPrompt.Name = "lblErrorPrompt";
         this.lblErrorPrompt.Size = new System.Drawing.Size(58, 13);
         this.lblErrorPrompt.TabIndex = 15;
-        this.lblErrorPrompt.Text = StringTable.nh(-239319728);
+        this.lblErrorPrompt.Text = StringTable.GetString(-239319728);
         // 
         // panelADSLSpeed
         // 
@@ -400,7 +400,7 @@ partial class LineStatsForm
         this.miSpeedCheck30S.Image = ImageResources.GetBitmap14();
         this.miSpeedCheck30S.Name = "miSpeedCheck30S";
         this.miSpeedCheck30S.Size = new System.Drawing.Size(164, 22);
-        this.miSpeedCheck30S.Text = StringTable.nh(-239319510);
+        this.miSpeedCheck30S.Text = StringTable.GetString(-239319510);
         this.miSpeedCheck30S.Click += new System.EventHandler(this.miSpeedCheck30S_Click);
         // 
         // miSpeedCheck1M
@@ -408,7 +408,7 @@ partial class LineStatsForm
         this.miSpeedCheck1M.ForeColor = System.Drawing.Color.Gainsboro;
         this.miSpeedCheck1M.Name = "miSpeedCheck1M";
         this.miSpeedCheck1M.Size = new System.Drawing.Size(164, 22);
-        this.miSpeedCheck1M.Text = StringTable.nh(-239314393);
+        this.miSpeedCheck1M.Text = StringTable.GetString(-239314393);
         this.miSpeedCheck1M.Click += new System.EventHandler(this.miSpeedCheck1M_Click);
         // 
         // miSpeedCheck5M
@@ -416,7 +416,7 @@ partial class LineStatsForm
         this.miSpeedCheck5M.ForeColor = System.Drawing.Color.Gainsboro;
         this.miSpeedCheck5M.Name = "miSpeedCheck5M";
         this.miSpeedCheck5M.Size = new System.Drawing.Size(164, 22);
-        this.miSpeedCheck5M.Text = StringTable.nh(-239314380);
+        this.miSpeedCheck5M.Text = StringTable.GetString(-239314380);
         this.miSpeedCheck5M.Click += new System.EventHandler(this.miSpeedCheck5M_Click);
         // 
         // miSpeedCheck1H
@@ -424,7 +424,7 @@ partial class LineStatsForm
         this.miSpeedCheck1H.ForeColor = System.Drawing.Color.Gainsboro;
         this.miSpeedCheck1H.Name = "miSpeedCheck1H";
         this.miSpeedCheck1H.Size = new System.Drawing.Size(164, 22);
-        this.miSpeedCheck1H.Text = StringTable.nh(-239313980);
+        this.miSpeedCheck1H.Text = StringTable.GetString(-239313980);
         this.miSpeedCheck1H.Click += new System.EventHandler(this.miSpeedCheck1H_Click);
         // 
         // miSpeedCheck6H
@@ -432,7 +432,7 @@ partial class LineStatsForm
         this.miSpeedCheck6H.ForeColor = System.Drawing.Color.Gainsboro;
         this.miSpeedCheck6H.Name = "miSpeedCheck6H";
         this.miSpeedCheck6H.Size = new System.Drawing.Size(164, 22);
-        this.miSpeedCheck6H.Text = StringTable.nh(-239313957);
+        this.miSpeedCheck6H.Text = StringTable.GetString(-239313957);
         this.miSpeedCheck6H.Click += new System.EventHandler(this.miSpeedCheck6H_Click);
         // 
         // miSpeedCheck12H
@@ -440,7 +440,7 @@ partial class LineStatsForm
         this.miSpeedCheck12H.ForeColor = System.Drawing.Color.Gainsboro;
         this.miSpeedCheck12H.Name = "miSpeedCheck12H";
         this.miSpeedCheck12H.Size = new System.Drawing.Size(164, 22);
-        this.miSpeedCheck12H.Text = StringTable.nh(-239313943);
+        this.miSpeedCheck12H.Text = StringTable.GetString(-239313943);
         this.miSpeedCheck12H.Click += new System.EventHandler(this.miSpeedCheck12H_Click);
         // 
         // miSpeedCheck24H
@@ -448,7 +448,7 @@ partial class LineStatsForm
         this.miSpeedCheck24H.ForeColor = System.Drawing.Color.Gainsboro;
         this.miSpeedCheck24H.Name = "miSpeedCheck24H";
         this.miSpeedCheck24H.Size = new System.Drawing.Size(164, 22);
-        this.miSpeedCheck24H.Text = StringTable.nh(-239313922);
+        this.miSpeedCheck24H.Text = StringTable.GetString(-239313922);
         this.miSpeedCheck24H.Click += new System.EventHandler(this.miSpeedCheck24H_Click);
         // 
         // timerRecordData
@@ -484,7 +484,7 @@ partial class LineStatsForm
         this.miLoadNone.ForeColor = System.Drawing.Color.Gainsboro;
         this.miLoadNone.Name = "miLoadNone";
         this.miLoadNone.Size = new System.Drawing.Size(178, 22);
-        this.miLoadNone.Text = StringTable.nh(-239319135);
+        this.miLoadNone.Text = StringTable.GetString(-239319135);
         this.miLoadNone.TextImageRelation = System.Windows.Forms.TextImageRelation.TextBeforeImage;
         this.miLoadNone.Click += new System.EventHandler(this.miLoadNone_Click);
         // 
@@ -494,7 +494,7 @@ partial class LineStatsForm
         this.miLoadLast100.Image = ImageResources.GetBitmap14();
         this.miLoadLast100.Name = "miLoadLast100";
         this.miLoadLast100.Size = new System.Drawing.Size(178, 22);
-        this.miLoadLast100.Text = StringTable.nh(-239319225);
+        this.miLoadLast100.Text = StringTable.GetString(-239319225);
         this.miLoadLast100.Click += new System.EventHandler(this.miLoadLast100_Click);
         // 
         // miLoadAll
@@ -502,7 +502,7 @@ partial class LineStatsForm
         this.miLoadAll.ForeColor = System.Drawing.Color.Gainsboro;
         this.miLoadAll.Name = "miLoadAll";
         this.miLoadAll.Size = new System.Drawing.Size(178, 22);
-        this.miLoadAll.Text = StringTable.nh(-239319173);
+        this.miLoadAll.Text = StringTable.GetString(-239319173);
         this.miLoadAll.Click += new System.EventHandler(this.miLoadAll_Click);
         // 
         // toolStripSeparator1
@@ -547,7 +547,7 @@ partial class LineStatsForm
         this.miViewChart.Image = ImageResources.GetBitmap14();
         this.miViewChart.Name = "miViewChart";
         this.miViewChart.Size = new System.Drawing.Size(103, 22);
-        this.miViewChart.Text = StringTable.nh(-239320844);
+        this.miViewChart.Text = StringTable.GetString(-239320844);
         this.miViewChart.Click += new System.EventHandler(this.miViewChart_Click);
         // 
         // miViewLineStats
@@ -555,7 +555,7 @@ partial class LineStatsForm
         this.miViewLineStats.ForeColor = System.Drawing.Color.Gainsboro;
         this.miViewLineStats.Name = "miViewLineStats";
         this.miViewLineStats.Size = new System.Drawing.Size(103, 22);
-        this.miViewLineStats.Text = StringTable.nh(-239320939);
+        this.miViewLineStats.Text = StringTable.GetString(-239320939);
         this.miViewLineStats.TextImageRelation = System.Windows.Forms.TextImageRelation.TextBeforeImage;
         this.miViewLineStats.Click += new System.EventHandler(this.miViewLineStats_Click);
         // 
@@ -570,17 +570,17 @@ partial class LineStatsForm
         this.miViewMessageLog.ForeColor = System.Drawing.Color.Gainsboro;
         this.miViewMessageLog.Name = "miViewMessageLog";
         this.miViewMessageLog.Size = new System.Drawing.Size(103, 22);
-        this.miViewMessageLog.Text = StringTable.nh(-239320905);
+        this.miViewMessageLog.Text = StringTable.GetString(-239320905);
         this.miViewMessageLog.Click += new System.EventHandler(this.miViewMessageLog_Click);
         // 
         // RecordDataObj
         // 
-        this.RecordDataObj.DataSetName = StringTable.nh(-239315602);
+        this.RecordDataObj.DataSetName = StringTable.GetString(-239315602);
         this.RecordDataObj.SchemaSerializationMode = System.Data.SchemaSerializationMode.IncludeSchema;
         // 
         // lineStatsBindingSource
         // 
-        this.lineStatsBindingSource.DataMember = StringTable.nh(-239315534);
+        this.lineStatsBindingSource.DataMember = StringTable.GetString(-239315534);
         this.lineStatsBindingSource.DataSource = this.RecordDataObj;
         // 
         // LineStatsTableAdapter

@@ -132,7 +132,7 @@ public sealed partial class LineStatsForm : BaseUserControl
             btnRecording.Invoke(new MethodInvoker(OnRecordingStarted));
             return;
         }
-        btnRecording.Text = StringTable.nh(-239314229);
+        btnRecording.Text = StringTable.GetString(-239314229);
         btnRecording.Image = null;
         btnRecording.Enabled = true;
     }
@@ -143,7 +143,7 @@ public sealed partial class LineStatsForm : BaseUserControl
             btnRecording.Invoke(new MethodInvoker(OnRecordingStopping));
             return;
         }
-        btnRecording.Text = StringTable.nh(-239314212);
+        btnRecording.Text = StringTable.GetString(-239314212);
         btnRecording.Enabled = false;
         btnRecording.Image = null;
         // Stopping the delay timer keeps a new read from being scheduled while the current one
@@ -264,32 +264,32 @@ public sealed partial class LineStatsForm : BaseUserControl
     }
     private void SpeedCheck30S()
     {
-        StartRecordingAt(SpeedCheck30S, miSpeedCheck30S, 30000, StringTable.nh(-239314412));
+        StartRecordingAt(SpeedCheck30S, miSpeedCheck30S, 30000, StringTable.GetString(-239314412));
     }
     private void SpeedCheck1M()
     {
-        StartRecordingAt(SpeedCheck1M, miSpeedCheck1M, 60000, StringTable.nh(-239314393));
+        StartRecordingAt(SpeedCheck1M, miSpeedCheck1M, 60000, StringTable.GetString(-239314393));
     }
     private void SpeedCheck5M()
     {
-        StartRecordingAt(SpeedCheck5M, miSpeedCheck5M, 300000, StringTable.nh(-239314380));
+        StartRecordingAt(SpeedCheck5M, miSpeedCheck5M, 300000, StringTable.GetString(-239314380));
     }
     private void SpeedCheck1H()
     {
         // 3600000 ms is one hour; 21600000, 43200000 and 86400000 below are 6, 12 and 24 hours.
-        StartRecordingAt(SpeedCheck1H, miSpeedCheck1H, 3600000, StringTable.nh(-239313980));
+        StartRecordingAt(SpeedCheck1H, miSpeedCheck1H, 3600000, StringTable.GetString(-239313980));
     }
     private void SpeedCheck6H()
     {
-        StartRecordingAt(SpeedCheck6H, miSpeedCheck6H, 21600000, StringTable.nh(-239313957));
+        StartRecordingAt(SpeedCheck6H, miSpeedCheck6H, 21600000, StringTable.GetString(-239313957));
     }
     private void SpeedCheck12H()
     {
-        StartRecordingAt(SpeedCheck12H, miSpeedCheck12H, 43200000, StringTable.nh(-239313943));
+        StartRecordingAt(SpeedCheck12H, miSpeedCheck12H, 43200000, StringTable.GetString(-239313943));
     }
     private void SpeedCheck24H()
     {
-        StartRecordingAt(SpeedCheck24H, miSpeedCheck24H, 86400000, StringTable.nh(-239313922));
+        StartRecordingAt(SpeedCheck24H, miSpeedCheck24H, 86400000, StringTable.GetString(-239313922));
     }
 
     #endregion
@@ -416,7 +416,7 @@ public sealed partial class LineStatsForm : BaseUserControl
     }
     private void miClearLog_Click(object sender, EventArgs e)
     {
-        if (Messages.Info_YesNo(StringTable.nh(-239319919)) == DialogResult.Yes)
+        if (Messages.Info_YesNo(StringTable.GetString(-239319919)) == DialogResult.Yes)
         {
             try
             {
@@ -428,13 +428,13 @@ public sealed partial class LineStatsForm : BaseUserControl
             }
             catch (Exception ex)
             {
-                Messages.Error(StringTable.nh(-239319874), ex.Message);
+                Messages.Error(StringTable.GetString(-239319874), ex.Message);
             }
         }
     }
     private void miClearAllButLastNPoints_Click(object sender, EventArgs e)
     {
-        if (Messages.Info_YesNo(StringTable.nh(-239320000)) == DialogResult.Yes)
+        if (Messages.Info_YesNo(StringTable.GetString(-239320000)) == DialogResult.Yes)
         {
             try
             {
@@ -444,7 +444,7 @@ public sealed partial class LineStatsForm : BaseUserControl
             }
             catch (Exception ex)
             {
-                Messages.Error(StringTable.nh(-239319874), ex.Message);
+                Messages.Error(StringTable.GetString(-239319874), ex.Message);
             }
         }
     }
@@ -453,7 +453,7 @@ public sealed partial class LineStatsForm : BaseUserControl
         // One-shot: the timer is disabled before the reset so it does not fire again each
         // interval.
         timerAutoResetCounter.Enabled = false;
-        AppAction.LogErrorAndPopUpRequest(StringTable.nh(-239319947));
+        AppAction.LogErrorAndPopUpRequest(StringTable.GetString(-239319947));
         _ADSLResetDriver.Reset();
     }
 

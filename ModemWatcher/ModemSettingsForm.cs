@@ -143,10 +143,10 @@ public sealed class ModemSettingsForm : BaseUserControl
         // 
         this.cmdOK.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
         this.cmdOK.Location = new System.Drawing.Point(462, 526);
-        this.cmdOK.Name = StringTable.nh(-239320996);
+        this.cmdOK.Name = StringTable.GetString(-239320996);
         this.cmdOK.Size = new System.Drawing.Size(75, 23);
         this.cmdOK.TabIndex = 4;
-        this.cmdOK.Text = StringTable.nh(-239319602);
+        this.cmdOK.Text = StringTable.GetString(-239319602);
         this.cmdOK.UseVisualStyleBackColor = true;
         this.cmdOK.Click += new System.EventHandler(this.cmdOK_Click);
         // 
@@ -159,74 +159,74 @@ public sealed class ModemSettingsForm : BaseUserControl
         this.grpApplication.Controls.Add(this.chkClose);
         this.grpApplication.Controls.Add(this.chkMin);
         this.grpApplication.Location = new System.Drawing.Point(0, 234);
-        this.grpApplication.Name = StringTable.nh(-239320981);
+        this.grpApplication.Name = StringTable.GetString(-239320981);
         this.grpApplication.Size = new System.Drawing.Size(537, 118);
         this.grpApplication.TabIndex = 2;
         this.grpApplication.TabStop = false;
-        this.grpApplication.Text = StringTable.nh(-239321075);
+        this.grpApplication.Text = StringTable.GetString(-239321075);
         // 
         // chkStartup
         // 
         this.chkStartup.AutoSize = true;
         this.chkStartup.Location = new System.Drawing.Point(186, 40);
-        this.chkStartup.Name = StringTable.nh(-239321066);
+        this.chkStartup.Name = StringTable.GetString(-239321066);
         this.chkStartup.Size = new System.Drawing.Size(95, 17);
         this.chkStartup.TabIndex = 3;
-        this.chkStartup.Text = StringTable.nh(-239321027);
+        this.chkStartup.Text = StringTable.GetString(-239321027);
         this.chkStartup.UseVisualStyleBackColor = true;
         // 
         // lblStartup
         // 
         this.lblStartup.BackColor = System.Drawing.Color.Transparent;
-        this.lblStartup.Font = new System.Drawing.Font(StringTable.nh(-239315748), 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+        this.lblStartup.Font = new System.Drawing.Font(StringTable.GetString(-239315748), 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
         this.lblStartup.ForeColor = System.Drawing.Color.Black;
         this.lblStartup.Location = new System.Drawing.Point(172, 16);
-        this.lblStartup.Name = StringTable.nh(-239320632);
+        this.lblStartup.Name = StringTable.GetString(-239320632);
         this.lblStartup.Size = new System.Drawing.Size(137, 21);
         this.lblStartup.TabIndex = 0;
-        this.lblStartup.Text = StringTable.nh(-239320609);
+        this.lblStartup.Text = StringTable.GetString(-239320609);
         this.lblStartup.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
         // 
         // lblMinimise
         // 
         this.lblMinimise.BackColor = System.Drawing.Color.Transparent;
-        this.lblMinimise.Font = new System.Drawing.Font(StringTable.nh(-239315748), 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+        this.lblMinimise.Font = new System.Drawing.Font(StringTable.GetString(-239315748), 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
         this.lblMinimise.ForeColor = System.Drawing.Color.Black;
         this.lblMinimise.Location = new System.Drawing.Point(11, 16);
-        this.lblMinimise.Name = StringTable.nh(-239320598);
+        this.lblMinimise.Name = StringTable.GetString(-239320598);
         this.lblMinimise.Size = new System.Drawing.Size(85, 21);
         this.lblMinimise.TabIndex = 0;
-        this.lblMinimise.Text = StringTable.nh(-239320583);
+        this.lblMinimise.Text = StringTable.GetString(-239320583);
         this.lblMinimise.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
         // 
         // chkTray
         // 
         this.chkTray.AutoSize = true;
         this.chkTray.Location = new System.Drawing.Point(28, 40);
-        this.chkTray.Name = StringTable.nh(-239320693);
+        this.chkTray.Name = StringTable.GetString(-239320693);
         this.chkTray.Size = new System.Drawing.Size(102, 17);
         this.chkTray.TabIndex = 0;
-        this.chkTray.Text = StringTable.nh(-239320688);
+        this.chkTray.Text = StringTable.GetString(-239320688);
         this.chkTray.UseVisualStyleBackColor = true;
         // 
         // chkClose
         // 
         this.chkClose.AutoSize = true;
         this.chkClose.Location = new System.Drawing.Point(28, 63);
-        this.chkClose.Name = StringTable.nh(-239320647);
+        this.chkClose.Name = StringTable.GetString(-239320647);
         this.chkClose.Size = new System.Drawing.Size(110, 17);
         this.chkClose.TabIndex = 1;
-        this.chkClose.Text = StringTable.nh(-239320767);
+        this.chkClose.Text = StringTable.GetString(-239320767);
         this.chkClose.UseVisualStyleBackColor = true;
         // 
         // chkMin
         // 
         this.chkMin.AutoSize = true;
         this.chkMin.Location = new System.Drawing.Point(28, 86);
-        this.chkMin.Name = StringTable.nh(-239320727);
+        this.chkMin.Name = StringTable.GetString(-239320727);
         this.chkMin.Size = new System.Drawing.Size(104, 17);
         this.chkMin.TabIndex = 2;
-        this.chkMin.Text = StringTable.nh(-239320713);
+        this.chkMin.Text = StringTable.GetString(-239320713);
         this.chkMin.UseVisualStyleBackColor = true;
         // 
         // grpProxy
@@ -242,20 +242,20 @@ public sealed class ModemSettingsForm : BaseUserControl
         this.grpProxy.Controls.Add(this.txtAddress);
         this.grpProxy.Controls.Add(this.chkProxy);
         this.grpProxy.Location = new System.Drawing.Point(0, 358);
-        this.grpProxy.Name = StringTable.nh(-239320803);
+        this.grpProxy.Name = StringTable.GetString(-239320803);
         this.grpProxy.Size = new System.Drawing.Size(537, 155);
         this.grpProxy.TabIndex = 3;
         this.grpProxy.TabStop = false;
-        this.grpProxy.Text = StringTable.nh(-239320789);
+        this.grpProxy.Text = StringTable.GetString(-239320789);
         // 
         // cmdCheckForUpdates
         // 
         this.cmdCheckForUpdates.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
         this.cmdCheckForUpdates.Location = new System.Drawing.Point(203, 21);
-        this.cmdCheckForUpdates.Name = StringTable.nh(-239320369);
+        this.cmdCheckForUpdates.Name = StringTable.GetString(-239320369);
         this.cmdCheckForUpdates.Size = new System.Drawing.Size(75, 23);
         this.cmdCheckForUpdates.TabIndex = 39;
-        this.cmdCheckForUpdates.Text = StringTable.nh(-239320361);
+        this.cmdCheckForUpdates.Text = StringTable.GetString(-239320361);
         this.cmdCheckForUpdates.UseVisualStyleBackColor = true;
         this.cmdCheckForUpdates.Click += new System.EventHandler(this.cmdCheckForUpdates_Click);
         // 
@@ -263,18 +263,18 @@ public sealed class ModemSettingsForm : BaseUserControl
         // 
         this.lblProxyType.AutoSize = true;
         this.lblProxyType.Location = new System.Drawing.Point(11, 97);
-        this.lblProxyType.Name = StringTable.nh(-239320345);
+        this.lblProxyType.Name = StringTable.GetString(-239320345);
         this.lblProxyType.Size = new System.Drawing.Size(31, 13);
         this.lblProxyType.TabIndex = 35;
-        this.lblProxyType.Text = StringTable.nh(-239320326);
+        this.lblProxyType.Text = StringTable.GetString(-239320326);
         // 
         // txtProxyType
         // 
         this.txtProxyType.BackColor = System.Drawing.Color.LightGray;
-        this.txtProxyType.Font = new System.Drawing.Font(StringTable.nh(-239315748), 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+        this.txtProxyType.Font = new System.Drawing.Font(StringTable.GetString(-239315748), 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
         this.txtProxyType.ForeColor = System.Drawing.Color.Black;
         this.txtProxyType.Location = new System.Drawing.Point(14, 113);
-        this.txtProxyType.Name = StringTable.nh(-239320433);
+        this.txtProxyType.Name = StringTable.GetString(-239320433);
         this.txtProxyType.Size = new System.Drawing.Size(56, 22);
         this.txtProxyType.TabIndex = 3;
         this.txtProxyType.Validating += new System.ComponentModel.CancelEventHandler(this.txtProxyType_Validating);
@@ -282,10 +282,10 @@ public sealed class ModemSettingsForm : BaseUserControl
         // cmdTest
         // 
         this.cmdTest.Location = new System.Drawing.Point(14, 71);
-        this.cmdTest.Name = StringTable.nh(-239320421);
+        this.cmdTest.Name = StringTable.GetString(-239320421);
         this.cmdTest.Size = new System.Drawing.Size(264, 23);
         this.cmdTest.TabIndex = 2;
-        this.cmdTest.Text = StringTable.nh(-239320386);
+        this.cmdTest.Text = StringTable.GetString(-239320386);
         this.cmdTest.UseVisualStyleBackColor = true;
         this.cmdTest.Click += new System.EventHandler(this.cmdTest_Click);
         // 
@@ -293,28 +293,28 @@ public sealed class ModemSettingsForm : BaseUserControl
         // 
         this.lblProxyPort.AutoSize = true;
         this.lblProxyPort.Location = new System.Drawing.Point(224, 97);
-        this.lblProxyPort.Name = StringTable.nh(-239319413);
+        this.lblProxyPort.Name = StringTable.GetString(-239319413);
         this.lblProxyPort.Size = new System.Drawing.Size(26, 13);
         this.lblProxyPort.TabIndex = 38;
-        this.lblProxyPort.Text = StringTable.nh(-239320485);
+        this.lblProxyPort.Text = StringTable.GetString(-239320485);
         // 
         // chkCheckUpdates
         // 
         this.chkCheckUpdates.AutoSize = true;
         this.chkCheckUpdates.Location = new System.Drawing.Point(14, 25);
-        this.chkCheckUpdates.Name = StringTable.nh(-239320468);
+        this.chkCheckUpdates.Name = StringTable.GetString(-239320468);
         this.chkCheckUpdates.Size = new System.Drawing.Size(167, 17);
         this.chkCheckUpdates.TabIndex = 0;
-        this.chkCheckUpdates.Text = StringTable.nh(-239320460);
+        this.chkCheckUpdates.Text = StringTable.GetString(-239320460);
         this.chkCheckUpdates.UseVisualStyleBackColor = true;
         // 
         // txtPort1
         // 
         this.txtPort1.BackColor = System.Drawing.Color.LightGray;
-        this.txtPort1.Font = new System.Drawing.Font(StringTable.nh(-239315748), 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+        this.txtPort1.Font = new System.Drawing.Font(StringTable.GetString(-239315748), 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
         this.txtPort1.ForeColor = System.Drawing.Color.Black;
         this.txtPort1.Location = new System.Drawing.Point(227, 113);
-        this.txtPort1.Name = StringTable.nh(-239320559);
+        this.txtPort1.Name = StringTable.GetString(-239320559);
         this.txtPort1.Size = new System.Drawing.Size(51, 22);
         this.txtPort1.TabIndex = 5;
         this.txtPort1.Validating += new System.ComponentModel.CancelEventHandler(this.txtProxyPort_Validating);
@@ -323,18 +323,18 @@ public sealed class ModemSettingsForm : BaseUserControl
         // 
         this.lblAddress.AutoSize = true;
         this.lblAddress.Location = new System.Drawing.Point(73, 97);
-        this.lblAddress.Name = StringTable.nh(-239320541);
+        this.lblAddress.Name = StringTable.GetString(-239320541);
         this.lblAddress.Size = new System.Drawing.Size(45, 13);
         this.lblAddress.TabIndex = 36;
-        this.lblAddress.Text = StringTable.nh(-239320522);
+        this.lblAddress.Text = StringTable.GetString(-239320522);
         // 
         // txtAddress
         // 
         this.txtAddress.BackColor = System.Drawing.Color.LightGray;
-        this.txtAddress.Font = new System.Drawing.Font(StringTable.nh(-239315748), 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+        this.txtAddress.Font = new System.Drawing.Font(StringTable.GetString(-239315748), 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
         this.txtAddress.ForeColor = System.Drawing.Color.Black;
         this.txtAddress.Location = new System.Drawing.Point(76, 113);
-        this.txtAddress.Name = StringTable.nh(-239320124);
+        this.txtAddress.Name = StringTable.GetString(-239320124);
         this.txtAddress.Size = new System.Drawing.Size(145, 22);
         this.txtAddress.TabIndex = 4;
         this.txtAddress.Validating += new System.ComponentModel.CancelEventHandler(this.txtAddress_Validating);
@@ -343,10 +343,10 @@ public sealed class ModemSettingsForm : BaseUserControl
         // 
         this.chkProxy.AutoSize = true;
         this.chkProxy.Location = new System.Drawing.Point(14, 48);
-        this.chkProxy.Name = StringTable.nh(-239320106);
+        this.chkProxy.Name = StringTable.GetString(-239320106);
         this.chkProxy.Size = new System.Drawing.Size(74, 17);
         this.chkProxy.TabIndex = 1;
-        this.chkProxy.Text = StringTable.nh(-239320095);
+        this.chkProxy.Text = StringTable.GetString(-239320095);
         this.chkProxy.UseVisualStyleBackColor = true;
         this.chkProxy.Click += new System.EventHandler(this.chkProxy_Click);
         // 
@@ -356,20 +356,20 @@ public sealed class ModemSettingsForm : BaseUserControl
         this.grpADSL.Controls.Add(this.chkADSL);
         this.grpADSL.Controls.Add(this.lblMinutes);
         this.grpADSL.Location = new System.Drawing.Point(0, 175);
-        this.grpADSL.Name = StringTable.nh(-239320079);
+        this.grpADSL.Name = StringTable.GetString(-239320079);
         this.grpADSL.Size = new System.Drawing.Size(537, 53);
         this.grpADSL.TabIndex = 1;
         this.grpADSL.TabStop = false;
-        this.grpADSL.Text = StringTable.nh(-239320165);
+        this.grpADSL.Text = StringTable.GetString(-239320165);
         // 
         // txtADSLPeriod
         // 
         this.txtADSLPeriod.BackColor = System.Drawing.Color.LightGray;
-        this.txtADSLPeriod.Font = new System.Drawing.Font(StringTable.nh(-239315748), 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+        this.txtADSLPeriod.Font = new System.Drawing.Font(StringTable.GetString(-239315748), 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
         this.txtADSLPeriod.ForeColor = System.Drawing.Color.Black;
         this.txtADSLPeriod.HidePromptOnLeave = true;
         this.txtADSLPeriod.Location = new System.Drawing.Point(353, 22);
-        this.txtADSLPeriod.Name = StringTable.nh(-239320139);
+        this.txtADSLPeriod.Name = StringTable.GetString(-239320139);
         this.txtADSLPeriod.PromptChar = '-';
         this.txtADSLPeriod.Size = new System.Drawing.Size(33, 22);
         this.txtADSLPeriod.TabIndex = 20;
@@ -379,20 +379,20 @@ public sealed class ModemSettingsForm : BaseUserControl
         // 
         this.chkADSL.AutoSize = true;
         this.chkADSL.Location = new System.Drawing.Point(28, 26);
-        this.chkADSL.Name = StringTable.nh(-239320228);
+        this.chkADSL.Name = StringTable.GetString(-239320228);
         this.chkADSL.Size = new System.Drawing.Size(332, 17);
         this.chkADSL.TabIndex = 19;
-        this.chkADSL.Text = StringTable.nh(-239320220);
+        this.chkADSL.Text = StringTable.GetString(-239320220);
         this.chkADSL.UseVisualStyleBackColor = true;
         // 
         // lblMinutes
         // 
         this.lblMinutes.AutoSize = true;
         this.lblMinutes.Location = new System.Drawing.Point(392, 26);
-        this.lblMinutes.Name = StringTable.nh(-239319471);
+        this.lblMinutes.Name = StringTable.GetString(-239319471);
         this.lblMinutes.Size = new System.Drawing.Size(46, 13);
         this.lblMinutes.TabIndex = 18;
-        this.lblMinutes.Text = StringTable.nh(-239320258);
+        this.lblMinutes.Text = StringTable.GetString(-239320258);
         // 
         // grpModem
         // 
@@ -407,42 +407,42 @@ public sealed class ModemSettingsForm : BaseUserControl
         this.grpModem.Controls.Add(this.txtTCPAddress);
         this.grpModem.Controls.Add(this.lblTCPAddress);
         this.grpModem.Location = new System.Drawing.Point(0, 89);
-        this.grpModem.Name = StringTable.nh(-239317809);
+        this.grpModem.Name = StringTable.GetString(-239317809);
         this.grpModem.Size = new System.Drawing.Size(537, 80);
         this.grpModem.TabIndex = 0;
         this.grpModem.TabStop = false;
-        this.grpModem.Text = StringTable.nh(-239317808);
+        this.grpModem.Text = StringTable.GetString(-239317808);
         // 
         // txtModemType
         // 
         this.txtModemType.BackColor = System.Drawing.Color.Gray;
-        this.txtModemType.Font = new System.Drawing.Font(StringTable.nh(-239315748), 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+        this.txtModemType.Font = new System.Drawing.Font(StringTable.GetString(-239315748), 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
         this.txtModemType.ForeColor = System.Drawing.Color.Black;
         this.txtModemType.Location = new System.Drawing.Point(98, 47);
         this.txtModemType.MaxLength = 30;
-        this.txtModemType.Name = StringTable.nh(-239317764);
+        this.txtModemType.Name = StringTable.GetString(-239317764);
         this.txtModemType.ReadOnly = true;
         this.txtModemType.Size = new System.Drawing.Size(109, 22);
         this.txtModemType.TabIndex = 1;
-        this.toolTip1.SetToolTip(this.txtModemType, StringTable.nh(-239317875));
+        this.toolTip1.SetToolTip(this.txtModemType, StringTable.GetString(-239317875));
         // 
         // lblModemType
         // 
         this.lblModemType.AutoSize = true;
         this.lblModemType.Location = new System.Drawing.Point(11, 52);
-        this.lblModemType.Name = StringTable.nh(-239317845);
+        this.lblModemType.Name = StringTable.GetString(-239317845);
         this.lblModemType.Size = new System.Drawing.Size(58, 13);
         this.lblModemType.TabIndex = 18;
-        this.lblModemType.Text = StringTable.nh(-239317833);
+        this.lblModemType.Text = StringTable.GetString(-239317833);
         // 
         // txtPort
         // 
         this.txtPort.BackColor = System.Drawing.Color.LightGray;
-        this.txtPort.Font = new System.Drawing.Font(StringTable.nh(-239315748), 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+        this.txtPort.Font = new System.Drawing.Font(StringTable.GetString(-239315748), 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
         this.txtPort.ForeColor = System.Drawing.Color.Black;
         this.txtPort.HidePromptOnLeave = true;
         this.txtPort.Location = new System.Drawing.Point(277, 19);
-        this.txtPort.Name = StringTable.nh(-239317926);
+        this.txtPort.Name = StringTable.GetString(-239317926);
         this.txtPort.PromptChar = '-';
         this.txtPort.Size = new System.Drawing.Size(50, 22);
         this.txtPort.TabIndex = 2;
@@ -452,7 +452,7 @@ public sealed class ModemSettingsForm : BaseUserControl
         // 
         this.prgTestConnection.Location = new System.Drawing.Point(395, 48);
         this.prgTestConnection.MarqueeAnimationSpeed = 25;
-        this.prgTestConnection.Name = StringTable.nh(-239319374);
+        this.prgTestConnection.Name = StringTable.GetString(-239319374);
         this.prgTestConnection.Size = new System.Drawing.Size(96, 23);
         this.prgTestConnection.Step = 1;
         this.prgTestConnection.Style = System.Windows.Forms.ProgressBarStyle.Marquee;
@@ -463,64 +463,64 @@ public sealed class ModemSettingsForm : BaseUserControl
         // 
         this.lblPort.AutoSize = true;
         this.lblPort.Location = new System.Drawing.Point(242, 24);
-        this.lblPort.Name = StringTable.nh(-239317918);
+        this.lblPort.Name = StringTable.GetString(-239317918);
         this.lblPort.Size = new System.Drawing.Size(29, 13);
         this.lblPort.TabIndex = 3;
-        this.lblPort.Text = StringTable.nh(-239317902);
+        this.lblPort.Text = StringTable.GetString(-239317902);
         // 
         // cmdTestConnection
         // 
         this.cmdTestConnection.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
         this.cmdTestConnection.Location = new System.Drawing.Point(395, 48);
-        this.cmdTestConnection.Name = StringTable.nh(-239318010);
+        this.cmdTestConnection.Name = StringTable.GetString(-239318010);
         this.cmdTestConnection.Size = new System.Drawing.Size(96, 23);
         this.cmdTestConnection.TabIndex = 4;
-        this.cmdTestConnection.Text = StringTable.nh(-239317995);
+        this.cmdTestConnection.Text = StringTable.GetString(-239317995);
         this.cmdTestConnection.UseVisualStyleBackColor = true;
         this.cmdTestConnection.Click += new System.EventHandler(this.cmdTestConnection_Click);
         // 
         // txtPassword
         // 
         this.txtPassword.BackColor = System.Drawing.Color.LightGray;
-        this.txtPassword.Font = new System.Drawing.Font(StringTable.nh(-239315748), 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+        this.txtPassword.Font = new System.Drawing.Font(StringTable.GetString(-239315748), 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
         this.txtPassword.ForeColor = System.Drawing.Color.Black;
         this.txtPassword.Location = new System.Drawing.Point(277, 48);
         this.txtPassword.MaxLength = 30;
-        this.txtPassword.Name = StringTable.nh(-239317970);
+        this.txtPassword.Name = StringTable.GetString(-239317970);
         this.txtPassword.PasswordChar = '*';
         this.txtPassword.Size = new System.Drawing.Size(109, 22);
         this.txtPassword.TabIndex = 3;
-        this.txtPassword.Text = StringTable.nh(-239317964);
+        this.txtPassword.Text = StringTable.GetString(-239317964);
         // 
         // lblPassword
         // 
         this.lblPassword.AutoSize = true;
         this.lblPassword.Location = new System.Drawing.Point(215, 53);
-        this.lblPassword.Name = StringTable.nh(-239319715);
+        this.lblPassword.Name = StringTable.GetString(-239319715);
         this.lblPassword.Size = new System.Drawing.Size(56, 13);
         this.lblPassword.TabIndex = 17;
-        this.lblPassword.Text = StringTable.nh(-239317562);
+        this.lblPassword.Text = StringTable.GetString(-239317562);
         // 
         // txtTCPAddress
         // 
         this.txtTCPAddress.BackColor = System.Drawing.Color.LightGray;
-        this.txtTCPAddress.Font = new System.Drawing.Font(StringTable.nh(-239315748), 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+        this.txtTCPAddress.Font = new System.Drawing.Font(StringTable.GetString(-239315748), 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
         this.txtTCPAddress.ForeColor = System.Drawing.Color.Black;
         this.txtTCPAddress.Location = new System.Drawing.Point(98, 19);
         this.txtTCPAddress.MaxLength = 30;
-        this.txtTCPAddress.Name = StringTable.nh(-239317546);
+        this.txtTCPAddress.Name = StringTable.GetString(-239317546);
         this.txtTCPAddress.Size = new System.Drawing.Size(109, 22);
         this.txtTCPAddress.TabIndex = 0;
-        this.txtTCPAddress.Text = StringTable.nh(-239317964);
+        this.txtTCPAddress.Text = StringTable.GetString(-239317964);
         // 
         // lblTCPAddress
         // 
         this.lblTCPAddress.AutoSize = true;
         this.lblTCPAddress.Location = new System.Drawing.Point(11, 24);
-        this.lblTCPAddress.Name = StringTable.nh(-239319780);
+        this.lblTCPAddress.Name = StringTable.GetString(-239319780);
         this.lblTCPAddress.Size = new System.Drawing.Size(84, 13);
         this.lblTCPAddress.TabIndex = 0;
-        this.lblTCPAddress.Text = StringTable.nh(-239317511);
+        this.lblTCPAddress.Text = StringTable.GetString(-239317511);
         // 
         // errorProvider1
         // 
@@ -530,11 +530,11 @@ public sealed class ModemSettingsForm : BaseUserControl
         // 
         this.grpModemModel.Controls.Add(this.cboType);
         this.grpModemModel.Location = new System.Drawing.Point(0, 3);
-        this.grpModemModel.Name = StringTable.nh(-239317627);
+        this.grpModemModel.Name = StringTable.GetString(-239317627);
         this.grpModemModel.Size = new System.Drawing.Size(537, 80);
         this.grpModemModel.TabIndex = 5;
         this.grpModemModel.TabStop = false;
-        this.grpModemModel.Text = StringTable.nh(-239317588);
+        this.grpModemModel.Text = StringTable.GetString(-239317588);
         // 
         // cboType
         // 
@@ -542,9 +542,9 @@ public sealed class ModemSettingsForm : BaseUserControl
         this.cboType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
         this.cboType.FormattingEnabled = true;
         this.cboType.Items.AddRange(new object[] {
-            StringTable.nh(-239317570)});
+            StringTable.GetString(-239317570)});
         this.cboType.Location = new System.Drawing.Point(134, 33);
-        this.cboType.Name = StringTable.nh(-239317695);
+        this.cboType.Name = StringTable.GetString(-239317695);
         this.cboType.Size = new System.Drawing.Size(252, 21);
         this.cboType.TabIndex = 0;
         // 
@@ -557,7 +557,7 @@ public sealed class ModemSettingsForm : BaseUserControl
         this.Controls.Add(this.grpProxy);
         this.Controls.Add(this.grpADSL);
         this.Controls.Add(this.grpModem);
-        this.Name = StringTable.nh(-239317656);
+        this.Name = StringTable.GetString(-239317656);
         this.Size = new System.Drawing.Size(1130, 572);
         this.grpApplication.ResumeLayout(false);
         this.grpApplication.PerformLayout();
@@ -722,14 +722,14 @@ public sealed class ModemSettingsForm : BaseUserControl
     {
         if (AppState.Recording.State == AppState.Recording.StateEnum.Started)
         {
-            if (Messages.Info_YesNo(StringTable.nh(-239317253)) == DialogResult.Yes)
+            if (Messages.Info_YesNo(StringTable.GetString(-239317253)) == DialogResult.Yes)
             {
                 AppAction.StopRecording();
                 // Recording stops asynchronously; the test waits here until the state leaves
                 // Stopping so the telnet session does not overlap the one used for recording.
                 while (AppState.Recording.State == AppState.Recording.StateEnum.Stopping)
                 {
-                    Busy.Show(StringTable.nh(-239315261));
+                    Busy.Show(StringTable.GetString(-239315261));
                     FenriVo.CommonClasses.DateMethods.Pause(1);
                 }
                 Busy.Close();

@@ -160,9 +160,9 @@ namespace ModemWatcher.ModemUserControls.ModemDial
     {
       if (AppState.Recording.State == AppState.Recording.StateEnum.Started)
       {
-        if (Messages.Info_YesNo(StringTable.nh(-239318788)) == DialogResult.Yes)
+        if (Messages.Info_YesNo(StringTable.GetString(-239318788)) == DialogResult.Yes)
         {
-          Busy.Show(StringTable.nh(-239315261));
+          Busy.Show(StringTable.GetString(-239315261));
           AppAction.DisconnectRecordingObjectRequest();
           Busy.Close();
           this.ToggleConnection();
@@ -180,8 +180,8 @@ namespace ModemWatcher.ModemUserControls.ModemDial
         this.btnStatus.Invoke(new dResponseMessage(this.OnErrorRaised), new object[] { s });
         return;
       }
-      Messages.Error(StringTable.nh(-239318853), s);
-      this.btnStatus.Text = StringTable.nh(-239318974);
+      Messages.Error(StringTable.GetString(-239318853), s);
+      this.btnStatus.Text = StringTable.GetString(-239318974);
     }
     private void OnLoginFailedNotRequested(string s)
     {
@@ -198,7 +198,7 @@ namespace ModemWatcher.ModemUserControls.ModemDial
         this.btnStatus.Invoke(new dResponseMessage(this.OnLoggedIn), new object[] { s });
         return;
       }
-      this.btnStatus.Text = StringTable.nh(-239318924);
+      this.btnStatus.Text = StringTable.GetString(-239318924);
     }
     private void OnConnecting(string s)
     {
@@ -207,7 +207,7 @@ namespace ModemWatcher.ModemUserControls.ModemDial
         this.btnStatus.Invoke(new dResponseMessage(this.OnConnecting), new object[] { s });
         return;
       }
-      this.btnStatus.Text = StringTable.nh(-239319033);
+      this.btnStatus.Text = StringTable.GetString(-239319033);
     }
     private void OnDisconnecting(string s)
     {
@@ -216,7 +216,7 @@ namespace ModemWatcher.ModemUserControls.ModemDial
         this.btnStatus.Invoke(new dResponseMessage(this.OnDisconnecting), new object[] { s });
         return;
       }
-      this.btnStatus.Text = StringTable.nh(-239319021);
+      this.btnStatus.Text = StringTable.GetString(-239319021);
     }
     private void OnConnected(string s)
     {
@@ -227,7 +227,7 @@ namespace ModemWatcher.ModemUserControls.ModemDial
       }
       // The connected and disconnected events are where the panel state follows what the session
       // actually reports.
-      this.btnStatus.Text = StringTable.nh(-239318924);
+      this.btnStatus.Text = StringTable.GetString(-239318924);
       MessageLog.LogEvent(s);
       this.telnetState = TelnetStateEnum.Connected;
     }
@@ -238,7 +238,7 @@ namespace ModemWatcher.ModemUserControls.ModemDial
         this.btnStatus.Invoke(new dResponseMessage(this.OnDisconnected), new object[] { s });
         return;
       }
-      this.btnStatus.Text = StringTable.nh(-239318974);
+      this.btnStatus.Text = StringTable.GetString(-239318974);
       MessageLog.LogEvent(s);
       this.telnetState = TelnetStateEnum.Disconnected;
     }
@@ -249,7 +249,7 @@ namespace ModemWatcher.ModemUserControls.ModemDial
         this.btnStatus.Invoke(new dResponseMessage(this.OnLoggingIn), new object[] { s });
         return;
       }
-      this.btnStatus.Text = StringTable.nh(-239318984);
+      this.btnStatus.Text = StringTable.GetString(-239318984);
     }
     /// <summary>
     /// Besides the designer components, the settings subscription is dropped and a connected
