@@ -1,53 +1,11 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
-using System.Globalization;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 
 public sealed partial class ChartPanel
 {
-    /// <summary>
-    /// Binds the chart to the readings again, limited to the last day or week when one of those
-    /// boxes is ticked, and redraws it.
-    /// </summary>
-    public void ey()
-    {
-        DateTime? since = radioDays.Checked ? DateTime.Now.AddDays(-1) : radioWeeks.Checked ? DateTime.Now.AddDays(-7) : (DateTime?)null;
-        bindingData.Filter = since == null ? null : string.Format(CultureInfo.InvariantCulture, "StatsDate >= #{0:MM/dd/yyyy HH:mm:ss}#", since.Value);
-        chart1.DataBind();
-    }
-
-    /// <summary>
-    /// Saves the chart as an image where the user chooses.
-    /// </summary>
-    public void ez()
-    {
-        saveFileDialog1.FileName = "Line Statistics Chart";
-        if (saveFileDialog1.ShowDialog() == DialogResult.OK)
-        {
-            chart1.SaveImage(saveFileDialog1.FileName, ChartImageFormat.Png);
-        }
-    }
-
-    private void radioDays_CheckedChanged(object sender, EventArgs e)
-    {
-        if (radioDays.Checked)
-        {
-            radioWeeks.Checked = false;
-        }
-        ey();
-    }
-
-    private void radioWeeks_CheckedChanged(object sender, EventArgs e)
-    {
-        if (radioWeeks.Checked)
-        {
-            radioDays.Checked = false;
-        }
-        ey();
-    }
-
     private void InitializeComponent()
     {
         this.components = new Container();

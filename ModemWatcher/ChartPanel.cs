@@ -1,3 +1,5 @@
+using System;
+using System.Globalization;
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
@@ -33,6 +35,47 @@ public sealed partial class ChartPanel : BaseUserControl
         this.DataSet = dataSource;
         // The chart binds to the shared data set passed in, not to one of its own.
         bindingData.DataSource = dataSource;
+    }
+
+    /// <summary>
+    /// Binds the chart to the readings again, limited to the last day or week when one of those
+    /// boxes is ticked, and redraws it.
+    /// </summary>
+    public void RefreshChart()
+    {
+        DateTime? since = radioDays.Checked ? DateTime.Now.AddDays(-1) : radioWeeks.Checked ? DateTime.Now.AddDays(-7) : (DateTime?)null;
+        bindingData.Filter = since == null ? null : string.Format(CultureInfo.InvariantCulture, "StatsDate >= #{0:MM/dd/yyyy HH:mm:ss}#", since.Value);
+        chart1.DataBind();
+    }
+
+    /// <summary>
+    /// Saves the chart as an image where the user chooses.
+    /// </summary>
+    public void ExportChart()
+    {
+        saveFileDialog1.FileName = "Line Statistics Chart";
+        if (saveFileDialog1.ShowDialog() == DialogResult.OK)
+        {
+            chart1.SaveImage(saveFileDialog1.FileName, ChartImageFormat.Png);
+        }
+    }
+
+    private void radioDays_CheckedChanged(object sender, EventArgs e)
+    {
+        if (radioDays.Checked)
+        {
+            radioWeeks.Checked = false;
+        }
+        RefreshChart();
+    }
+
+    private void radioWeeks_CheckedChanged(object sender, EventArgs e)
+    {
+        if (radioWeeks.Checked)
+        {
+            radioDays.Checked = false;
+        }
+        RefreshChart();
     }
 
     /// <summary>

@@ -404,10 +404,10 @@ public sealed partial class LineStatsForm : BaseUserControl
         switch (GetCurrentView())
         {
             case ViewMode.Chart:
-                _chartPanel.ez();
+                _chartPanel.ExportChart();
                 break;
             case ViewMode.LineStats:
-                _lineStatsPanel.af();
+                _lineStatsPanel.ExportLineStats();
                 break;
             case ViewMode.MessageLog:
                 _messageLogPanel.ExportMessages();
@@ -491,7 +491,7 @@ public sealed partial class LineStatsForm : BaseUserControl
         // If the table is empty this inserts a placeholder row so the chart always has at least
         // one point.
         FillRecordDataTable();
-        _chartPanel.ey();
+        _chartPanel.RefreshChart();
     }
     private void FillRecordDataTable()
     {

@@ -4,25 +4,6 @@ using System.Windows.Forms;
 
 public sealed partial class LineStatsPanel
 {
-    /// <summary>
-    /// Writes the grid's rows to the file chosen, one line a row, its cells separated by a
-    /// semicolon and three spaces.
-    /// </summary>
-    public void af()
-    {
-        saveFileDialog1.FileName = "Line Statistics";
-        if (saveFileDialog1.ShowDialog() == DialogResult.OK)
-        {
-            using (System.IO.StreamWriter file = new System.IO.StreamWriter(saveFileDialog1.FileName, false))
-            {
-                foreach (DataGridViewRow x in dataGrid.Rows)
-                {
-                    file.WriteLine(x.Cells[0].Value.ToString() + ";   " + x.Cells[1].Value.ToString() + ";   " + x.Cells[2].Value.ToString() + ";   " + x.Cells[3].Value.ToString());
-                }
-            }
-        }
-    }
-
     private void InitializeComponent()
     {
         this.components = new Container();

@@ -36,6 +36,25 @@ public sealed partial class LineStatsPanel : BaseUserControl
     }
 
     /// <summary>
+    /// Writes the grid's rows to the file chosen, one line a row, its cells separated by a
+    /// semicolon and three spaces.
+    /// </summary>
+    public void ExportLineStats()
+    {
+        saveFileDialog1.FileName = "Line Statistics";
+        if (saveFileDialog1.ShowDialog() == DialogResult.OK)
+        {
+            using (System.IO.StreamWriter file = new System.IO.StreamWriter(saveFileDialog1.FileName, false))
+            {
+                foreach (DataGridViewRow x in dataGrid.Rows)
+                {
+                    file.WriteLine(x.Cells[0].Value.ToString() + ";   " + x.Cells[1].Value.ToString() + ";   " + x.Cells[2].Value.ToString() + ";   " + x.Cells[3].Value.ToString());
+                }
+            }
+        }
+    }
+
+    /// <summary>
     /// Clean up any resources being used.
     /// </summary>
     /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
