@@ -652,7 +652,7 @@ public sealed class ModemSettingsForm : BaseUserControl
 
         if (_updater.Error == true)
         {
-            Messages.Error("Updater: ", _updater.ErrorMessage1);
+            Messages.Error("Updater: ", _updater.ErrorMessage);
         }
         else if (xml != null)
         {
@@ -669,7 +669,7 @@ public sealed class ModemSettingsForm : BaseUserControl
 
             if (_updater.Error == true)
             {
-                Messages.Error(_updater.ErrorMessage1);
+                Messages.Error(_updater.ErrorMessage);
             }
         }
 

@@ -39,12 +39,12 @@ namespace FenriVo.Updater
         public const string CheckForUpdatesYesNoInfo2 = "The program will close while the update is installed.";
         public const string CheckForUpdatesYesNoInfo3 = "Do you want to update now?";
         public const string CheckForUpdatesNoNewUpdateInfo = "You have the latest version.";
-        public const string ErrorInInfo1__NoAssemblyRFileVersionYOU_toGetFileVersionInfo_FileTimeEdgeMethods_Routine = "Unable to read the file's date as its version:";
-        public const string ErrorInInfo2__NoAssemblyYOU_toGetFileVersionInfo = "Unable to read the file's version:";
-        public const string ErrorInInfo3__LauncherMethods_SaveUNCXMLFileRoutine = "Unable to save the launcher file:";
-        public const string ErrorInInfoInfo4xx__LauncherMethods_LoadLauncherUNCXMLFileRoutine = "Unable to load the launcher file:";
-        public const string ErrorInInfo5__ProxyMethods_SaveProxyUNCXMLFileRoutine = "Unable to save the proxy file:";
-        public const string ErrorInInfo6__ProxyMethods_LoadProxyUNCXMLFileRoutine = "Unable to load the proxy file:";
+        public const string FileDateAsVersionErrorInfo = "Unable to read the file's date as its version:";
+        public const string FileVersionErrorInfo = "Unable to read the file's version:";
+        public const string SaveLauncherFileErrorInfo = "Unable to save the launcher file:";
+        public const string LoadLauncherFileErrorInfo = "Unable to load the launcher file:";
+        public const string SaveProxyFileErrorInfo = "Unable to save the proxy file:";
+        public const string LoadProxyFileErrorInfo = "Unable to load the proxy file:";
         #endregion Messages
     }
 }

@@ -58,7 +58,7 @@ namespace FenriVo.Updater
             }
             else
             {
-                StaticMessages.Messages.Error(Constants.CheckForUpdatesErrorInfo, updaterMgr.ErrorMessage1);
+                StaticMessages.Messages.Error(Constants.CheckForUpdatesErrorInfo, updaterMgr.ErrorMessage);
                 return;
             }
 

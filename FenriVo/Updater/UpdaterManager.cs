@@ -21,27 +21,27 @@ namespace FenriVo.Updater
         public WebProxyDetails webProxyDetails;
         private WebProxy WebProxyToUse;
         public bool Error;
-        private string _errorMessage1;
+        private string _errorMessage;
         public int UploadByteIncSize;
         public FileStreamInteruptType UploadInteruptInstruction;
 
         #region Error Handling
 
-        public string ErrorMessage1
+        public string ErrorMessage
         {
             get
             {
-                if (_errorMessage1 == null)
-                    _errorMessage1 = string.Empty;
+                if (_errorMessage == null)
+                    _errorMessage = string.Empty;
 
-                string msg = _errorMessage1;
-                _errorMessage1 = string.Empty;
+                string msg = _errorMessage;
+                _errorMessage = string.Empty;
                 Error = false;
                 return msg;
             }
             set
             {
-                _errorMessage1 = value;
+                _errorMessage = value;
                 Error = true;
             }
         }
@@ -100,9 +100,6 @@ namespace FenriVo.Updater
             LauncherXML launcherXML = LoadLauncherXMLFile(LocalFolderPath);
             if (launcherXML == null)
                 return false;
-            string UNCStr = launcherXML.UpdateUNC;
-            string ProductName = launcherXML.ProductName;
-
             ProductVersionInfo remoteProductVersionInfo = GetProductVersionDetailFromUNCXML(launcherXML.UpdateUNC);
             if (remoteProductVersionInfo == null)
                 return false;
@@ -132,9 +129,6 @@ namespace FenriVo.Updater
             LauncherXML launcherXML = LoadLauncherXMLFile(LocalFolderPath);
             if (launcherXML == null)
                 return false;
-            string UNCStr = launcherXML.UpdateURL;
-            string ProductName = launcherXML.ProductName;
-
             ProductVersionInfo remoteProductVersionInfo = GetProductVersionDetailFromURLXML(launcherXML.UpdateURL);
             if (remoteProductVersionInfo == null)
                 return false;
@@ -174,7 +168,7 @@ namespace FenriVo.Updater
             catch (Exception Ex)
             {
                 Error = true;
-                ErrorMessage1 = Ex.Message;
+                ErrorMessage = Ex.Message;
             }
         }
 
@@ -192,7 +186,7 @@ namespace FenriVo.Updater
             }
             catch (Exception Ex)
             {
-                ErrorMessage1 = Ex.Message;
+                ErrorMessage = Ex.Message;
             }
         }
 
@@ -210,14 +204,14 @@ namespace FenriVo.Updater
             }
             catch (Exception Ex)
             {
-                ErrorMessage1 = Ex.Message;
+                ErrorMessage = Ex.Message;
             }
         }
 
         // Operations
         #region Private Methods
 
-        private CLFileVersionInfo GetFileTimeEdgeFileVersionDetails(string PathQualifiedFilename)
+        private CLFileVersionInfo GetFileTimeVersionDetails(string PathQualifiedFilename)
         {
             CLFileVersionInfo clFileVersionInfo = new CLFileVersionInfo();
             try
@@ -237,7 +231,7 @@ namespace FenriVo.Updater
             }
             catch (Exception e)
             {
-                ErrorMessage1 = Constants.ErrorInInfo1__NoAssemblyRFileVersionYOU_toGetFileVersionInfo_FileTimeEdgeMethods_Routine + Environment.NewLine + e.Message;
+                ErrorMessage = Constants.FileDateAsVersionErrorInfo + Environment.NewLine + e.Message;
                 return null;
             }
         }
@@ -261,11 +255,11 @@ namespace FenriVo.Updater
                     return clFileVersionInfo;
                 }
                 else
-                    return GetFileTimeEdgeFileVersionDetails(PathQualifiedFilename);
+                    return GetFileTimeVersionDetails(PathQualifiedFilename);
             }
             catch (Exception e)
             {
-                ErrorMessage1 = Constants.ErrorInInfo2__NoAssemblyYOU_toGetFileVersionInfo + Environment.NewLine + e.Message;
+                ErrorMessage = Constants.FileVersionErrorInfo + Environment.NewLine + e.Message;
                 return null;
             }
         }
@@ -284,7 +278,7 @@ namespace FenriVo.Updater
             }
             catch (Exception ex)
             {
-                ErrorMessage1 = ex.Message;
+                ErrorMessage = ex.Message;
                 return null;
             }
         }
@@ -303,7 +297,7 @@ namespace FenriVo.Updater
             }
             catch (Exception ex)
             {
-                ErrorMessage1 = ex.Message;
+                ErrorMessage = ex.Message;
                 return null;
             }
         }
@@ -335,7 +329,7 @@ namespace FenriVo.Updater
             }
             catch (Exception ex)
             {
-                ErrorMessage1 = ex.Message;
+                ErrorMessage = ex.Message;
                 return null;
             }
         }
@@ -357,7 +351,7 @@ namespace FenriVo.Updater
             }
             catch (Exception ex)
             {
-                ErrorMessage1 = ex.Message;
+                ErrorMessage = ex.Message;
             }
         }
 
@@ -405,7 +399,7 @@ namespace FenriVo.Updater
             }
             catch (Exception ex)
             {
-                ErrorMessage1 = ex.Message;
+                ErrorMessage = ex.Message;
             }
         }
 
@@ -433,7 +427,7 @@ namespace FenriVo.Updater
             }
             catch (Exception Ex)
             {
-                ErrorMessage1 = Ex.Message;
+                ErrorMessage = Ex.Message;
             }
         }
 
@@ -518,7 +512,7 @@ namespace FenriVo.Updater
             }
             catch (Exception ex)
             {
-                ErrorMessage1 = ex.Message;
+                ErrorMessage = ex.Message;
             }
         }
         
@@ -574,7 +568,7 @@ namespace FenriVo.Updater
             }
             catch (Exception Ex)
             {
-                ErrorMessage1 = Ex.Message;
+                ErrorMessage = Ex.Message;
             }
         }
 
@@ -594,7 +588,7 @@ namespace FenriVo.Updater
             }
             catch (Exception e)
             {
-               ErrorMessage1 = Constants.ErrorInInfo3__LauncherMethods_SaveUNCXMLFileRoutine + Environment.NewLine + e.Message;
+               ErrorMessage = Constants.SaveLauncherFileErrorInfo + Environment.NewLine + e.Message;
             }
         }
 
@@ -618,7 +612,7 @@ namespace FenriVo.Updater
                 }
                 catch (Exception e)
                 {
-                    ErrorMessage1 = Constants.ErrorInInfoInfo4xx__LauncherMethods_LoadLauncherUNCXMLFileRoutine + Environment.NewLine + e.Message;
+                    ErrorMessage = Constants.LoadLauncherFileErrorInfo + Environment.NewLine + e.Message;
                     return null;
                 }
             }
@@ -641,7 +635,7 @@ namespace FenriVo.Updater
             }
             catch (Exception e)
             {
-               ErrorMessage1 = Constants.ErrorInInfo5__ProxyMethods_SaveProxyUNCXMLFileRoutine + Environment.NewLine + e.Message;
+               ErrorMessage = Constants.SaveProxyFileErrorInfo + Environment.NewLine + e.Message;
             }
         }
 
@@ -665,7 +659,7 @@ namespace FenriVo.Updater
                 }
                 catch (Exception e)
                 {
-                    ErrorMessage1 = Constants.ErrorInInfo6__ProxyMethods_LoadProxyUNCXMLFileRoutine + Environment.NewLine + e.Message;
+                    ErrorMessage = Constants.LoadProxyFileErrorInfo + Environment.NewLine + e.Message;
                     return null;
                 }
             }

@@ -33,9 +33,9 @@ namespace ModemWatcher.Tests
             updater.MakeProductVersionXMLFile(new ProductVersionInfo(), local);
             Assert.False(updater.NewVersionInUNC(local));
             Assert.True(updater.Error);
-            Assert.NotEmpty(updater.ErrorMessage1);
+            Assert.NotEmpty(updater.ErrorMessage);
             Assert.False(updater.Error);
-            Assert.Empty(updater.ErrorMessage1);
+            Assert.Empty(updater.ErrorMessage);
             // No launcher file beside the program is no update either.
             Assert.False(updater.NewVersionInUNC(Folder("bare")));
             Assert.False(updater.NewVersionOnWeb(Folder("bare")));
@@ -62,7 +62,7 @@ namespace ModemWatcher.Tests
             Assert.Null(updater.LoadLauncherXMLFile(Folder("empty")));
             File.WriteAllText(Path.Combine(folder, Constants.LauncherXMLFileName_Default), "not xml");
             Assert.Null(updater.LoadLauncherXMLFile(folder));
-            Assert.StartsWith(Constants.ErrorInInfoInfo4xx__LauncherMethods_LoadLauncherUNCXMLFileRoutine, updater.ErrorMessage1);
+            Assert.StartsWith(Constants.LoadLauncherFileErrorInfo, updater.ErrorMessage);
         }
 
         [Fact]
@@ -151,7 +151,7 @@ namespace ModemWatcher.Tests
                     updater.NewUploadFileDetails += (name, size, buffer) => files++;
                     updater.UploadProgressUpdate += (out FileStreamInteruptType instruction) => { updates++; instruction = FileStreamInteruptType.Continue; };
                     updater.UploadFilesToWebsite(outbox, "ftp://127.0.0.1:" + port, "user", "secret");
-                    Assert.False(updater.Error, updater.ErrorMessage1);
+                    Assert.False(updater.Error, updater.ErrorMessage);
                     Assert.Equal(2, files);
                     Assert.True(updates >= 6);
                     Assert.Equal(10000, new FileInfo(Path.Combine(ftpRoot, "one.bin")).Length);
@@ -189,7 +189,7 @@ namespace ModemWatcher.Tests
                          new[] { file.Major, file.Minor, file.Build, file.Revision });
 
             Assert.Null(updater.ExtractFileVersionDetails(Path.Combine(root, "absent.dll")));
-            Assert.StartsWith(Constants.ErrorInInfo2__NoAssemblyYOU_toGetFileVersionInfo, updater.ErrorMessage1);
+            Assert.StartsWith(Constants.FileVersionErrorInfo, updater.ErrorMessage);
         }
 
         [Fact]
