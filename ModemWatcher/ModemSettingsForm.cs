@@ -27,7 +27,7 @@ public sealed class ModemSettingsForm : BaseUserControl
     private System.Windows.Forms.TextBox txtProxyType;
     private System.Windows.Forms.Button cmdTest;
     private System.Windows.Forms.Label lblProxyPort;
-    private System.Windows.Forms.TextBox txtPort1;
+    private System.Windows.Forms.TextBox txtProxyPort;
     private System.Windows.Forms.Label lblAddress;
     private System.Windows.Forms.TextBox txtAddress;
     private System.Windows.Forms.CheckBox chkProxy;
@@ -103,7 +103,7 @@ public sealed class ModemSettingsForm : BaseUserControl
         this.cmdTest = new System.Windows.Forms.Button();
         this.lblProxyPort = new System.Windows.Forms.Label();
         this.chkCheckUpdates = new System.Windows.Forms.CheckBox();
-        this.txtPort1 = new System.Windows.Forms.TextBox();
+        this.txtProxyPort = new System.Windows.Forms.TextBox();
         this.lblAddress = new System.Windows.Forms.Label();
         this.txtAddress = new System.Windows.Forms.TextBox();
         this.chkProxy = new System.Windows.Forms.CheckBox();
@@ -237,7 +237,7 @@ public sealed class ModemSettingsForm : BaseUserControl
         this.grpProxy.Controls.Add(this.cmdTest);
         this.grpProxy.Controls.Add(this.lblProxyPort);
         this.grpProxy.Controls.Add(this.chkCheckUpdates);
-        this.grpProxy.Controls.Add(this.txtPort1);
+        this.grpProxy.Controls.Add(this.txtProxyPort);
         this.grpProxy.Controls.Add(this.lblAddress);
         this.grpProxy.Controls.Add(this.txtAddress);
         this.grpProxy.Controls.Add(this.chkProxy);
@@ -308,16 +308,16 @@ public sealed class ModemSettingsForm : BaseUserControl
         this.chkCheckUpdates.Text = StringTable.GetString(-239320460);
         this.chkCheckUpdates.UseVisualStyleBackColor = true;
         // 
-        // txtPort1
+        // txtProxyPort
         // 
-        this.txtPort1.BackColor = System.Drawing.Color.LightGray;
-        this.txtPort1.Font = new System.Drawing.Font(StringTable.GetString(-239315748), 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-        this.txtPort1.ForeColor = System.Drawing.Color.Black;
-        this.txtPort1.Location = new System.Drawing.Point(227, 113);
-        this.txtPort1.Name = StringTable.GetString(-239320559);
-        this.txtPort1.Size = new System.Drawing.Size(51, 22);
-        this.txtPort1.TabIndex = 5;
-        this.txtPort1.Validating += new System.ComponentModel.CancelEventHandler(this.txtProxyPort_Validating);
+        this.txtProxyPort.BackColor = System.Drawing.Color.LightGray;
+        this.txtProxyPort.Font = new System.Drawing.Font(StringTable.GetString(-239315748), 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+        this.txtProxyPort.ForeColor = System.Drawing.Color.Black;
+        this.txtProxyPort.Location = new System.Drawing.Point(227, 113);
+        this.txtProxyPort.Name = StringTable.GetString(-239320559);
+        this.txtProxyPort.Size = new System.Drawing.Size(51, 22);
+        this.txtProxyPort.TabIndex = 5;
+        this.txtProxyPort.Validating += new System.ComponentModel.CancelEventHandler(this.txtProxyPort_Validating);
         // 
         // lblAddress
         // 
@@ -373,7 +373,7 @@ public sealed class ModemSettingsForm : BaseUserControl
         this.txtADSLPeriod.PromptChar = '-';
         this.txtADSLPeriod.Size = new System.Drawing.Size(33, 22);
         this.txtADSLPeriod.TabIndex = 20;
-        this.txtADSLPeriod.Validating += new System.ComponentModel.CancelEventHandler(this.cboType_Validating);
+        this.txtADSLPeriod.Validating += new System.ComponentModel.CancelEventHandler(this.txtADSLPeriod_Validating);
         // 
         // chkADSL
         // 
@@ -598,13 +598,13 @@ public sealed class ModemSettingsForm : BaseUserControl
         {
         txtProxyType.Text = pd.uri.Scheme;
         txtAddress.Text = pd.uri.Host;
-        txtPort1.Text = pd.uri.Port.ToString();
+        txtProxyPort.Text = pd.uri.Port.ToString();
         }
         else
         {
         txtProxyType.Text = string.Empty;
         txtAddress.Text =string.Empty;
-         txtPort1.Text = string.Empty;
+         txtProxyPort.Text = string.Empty;
         }
     }
 
@@ -621,8 +621,8 @@ public sealed class ModemSettingsForm : BaseUserControl
                                              Properties.Settings.Default.Modem_Port, Properties.Settings.Default.Modem_PW);
 
         Properties.Settings.Default.UseADSLAutoRestart = chkADSL.Checked;
-        // Same reliance on cboType_Validating for the restart period; an empty masked box would
-        // throw here.
+        // Same reliance on txtADSLPeriod_Validating for the restart period; an empty masked box
+        // would throw here.
         Properties.Settings.Default.ADSLAutoRestartPeriod_Min = Convert.ToInt32(txtADSLPeriod.Text);
         AppAction.UpdateSettings_ADSLAutoRestart(Properties.Settings.Default.UseADSLAutoRestart,
                                                  Properties.Settings.Default.ADSLAutoRestartPeriod_Min);
@@ -642,7 +642,7 @@ public sealed class ModemSettingsForm : BaseUserControl
         WebProxyDetails pd = new WebProxyDetails();
 
         pd.Enabled = chkProxy.Checked;
-        pd.uri = pd.CombinePartsIntoUri(txtProxyType.Text, txtAddress.Text, txtPort1.Text);
+        pd.uri = pd.CombinePartsIntoUri(txtProxyType.Text, txtAddress.Text, txtProxyPort.Text);
 
         _updater.SaveProxySettings(pd);
 
@@ -661,7 +661,7 @@ public sealed class ModemSettingsForm : BaseUserControl
             px.ProxyDetails.Enabled = chkProxy.Checked;
             px.ProxyDetails.Type = txtProxyType.Text;
             px.ProxyDetails.Host = txtAddress.Text;
-            px.ProxyDetails.Port = txtPort1.Text;
+            px.ProxyDetails.Port = txtProxyPort.Text;
 
             // Target is CommonApplicationData plus the product name, so the proxy file is shared
             // by all users of the machine.
@@ -763,10 +763,9 @@ public sealed class ModemSettingsForm : BaseUserControl
             ShowWorkerMessage(e.Error.Message);
     }
 
-    private void cboType_Validating(object sender, CancelEventArgs e)
+    private void txtADSLPeriod_Validating(object sender, CancelEventArgs e)
     {
-      // The period, in minutes, must be 5 to 999; this handler is attached to txtADSLPeriod
-      // despite its name.
+      // The period, in minutes, must be 5 to 999.
       if(txtADSLPeriod.Text.IsInRange(5,999)==false)
       {
           this.errorProvider1.SetError(grpADSL, "Must be between 5 to 999");
@@ -800,7 +799,7 @@ public sealed class ModemSettingsForm : BaseUserControl
         {
             // The proxy port is checked only while the proxy box is ticked; an unticked proxy
             // allows any text.
-            if (txtPort1.Text.IsInRange(1, 65535) == false)
+            if (txtProxyPort.Text.IsInRange(1, 65535) == false)
             {
                 this.errorProvider1.SetError(grpProxy, "Must be between 1 to 65535");
                 _Ok = false;
@@ -824,7 +823,7 @@ public sealed class ModemSettingsForm : BaseUserControl
             // proxy are not carried over.
             txtProxyType.Text = _proxy.Scheme;
             txtAddress.Text = _proxy.Host;
-            txtPort1.Text = _proxy.Port.ToString();                
+            txtProxyPort.Text = _proxy.Port.ToString();                
         }
             else
         {

@@ -160,7 +160,7 @@ namespace ModemWatcher.Tests
             {
                 Show();
                 Assert.Equal(new[] { "127.0.0.1", modem.Port.ToString(), Modem.Password, "7", "http", "proxy.local", "3128" },
-                             Ui.Run(() => new[] { "txtTCPAddress", "txtPort", "txtPassword", "txtADSLPeriod", "txtProxyType", "txtAddress", "txtPort1" }.Select(n => Control<Control>(n).Text).ToArray()));
+                             Ui.Run(() => new[] { "txtTCPAddress", "txtPort", "txtPassword", "txtADSLPeriod", "txtProxyType", "txtAddress", "txtProxyPort" }.Select(n => Control<Control>(n).Text).ToArray()));
                 Assert.True(Ui.Run(() => Control<CheckBox>("chkADSL").Checked && Control<CheckBox>("chkCheckUpdates").Checked && Control<CheckBox>("chkProxy").Checked));
                 Assert.False(Ui.Run(() => Control<CheckBox>("chkTray").Checked || Control<CheckBox>("chkStartup").Checked));
             }
@@ -185,7 +185,7 @@ namespace ModemWatcher.Tests
             Ui.Run(() => Ui.Click(settingsView, "cmdOK"));
             Assert.Equal(new[] { "Options are not correctly set" }, Ui.TakeShown());
             // A valid field of another group checked later does not let the invalid port through.
-            Validate("txtADSLPeriod", "cboType_Validating");
+            Validate("txtADSLPeriod", "txtADSLPeriod_Validating");
             Ui.Run(() => Ui.Click(settingsView, "cmdOK"));
             Assert.Equal(new[] { "Options are not correctly set" }, Ui.TakeShown());
             Assert.Equal(Modem.Password, Properties.Settings.Default.Modem_PW);
@@ -194,10 +194,10 @@ namespace ModemWatcher.Tests
             Assert.Equal("", ErrorOn("grpModem"));
 
             Set("txtADSLPeriod", "4");
-            Validate("txtADSLPeriod", "cboType_Validating");
+            Validate("txtADSLPeriod", "txtADSLPeriod_Validating");
             Assert.Equal("Must be between 5 to 999", ErrorOn("grpADSL"));
             Set("txtADSLPeriod", "999");
-            Validate("txtADSLPeriod", "cboType_Validating");
+            Validate("txtADSLPeriod", "txtADSLPeriod_Validating");
             Assert.Equal("", ErrorOn("grpADSL"));
 
             Set("txtProxyType", "");
@@ -209,8 +209,8 @@ namespace ModemWatcher.Tests
             Set("txtAddress", " ");
             Validate("txtAddress", "txtAddress_Validating");
             Assert.Equal("Required", ErrorOn("grpProxy"));
-            Set("txtPort1", "x");
-            Validate("txtPort1", "txtProxyPort_Validating");
+            Set("txtProxyPort", "x");
+            Validate("txtProxyPort", "txtProxyPort_Validating");
             Assert.Equal("Must be between 1 to 65535", ErrorOn("grpProxy"));
             Ui.Run(() => { Control<CheckBox>("chkProxy").Checked = false; Ui.Call(settingsView, "chkProxy_Click", null, EventArgs.Empty); });
             Assert.Equal("", ErrorOn("grpProxy"));
@@ -230,7 +230,7 @@ namespace ModemWatcher.Tests
                 Set("txtADSLPeriod", "6");
                 Set("txtProxyType", "http");
                 Set("txtAddress", "proxy.local");
-                Set("txtPort1", "8080");
+                Set("txtProxyPort", "8080");
                 Ui.Run(() =>
                 {
                     Control<CheckBox>("chkADSL").Checked = true;
@@ -299,7 +299,7 @@ namespace ModemWatcher.Tests
 
                 WebRequest.DefaultWebProxy = new WebProxy("http://proxy.local:3128");
                 Ui.Run(() => Ui.Click(settingsView, "cmdTest"));
-                Assert.Equal(new[] { "http", "proxy.local", "3128" }, Ui.Run(() => new[] { "txtProxyType", "txtAddress", "txtPort1" }.Select(n => Control<Control>(n).Text).ToArray()));
+                Assert.Equal(new[] { "http", "proxy.local", "3128" }, Ui.Run(() => new[] { "txtProxyType", "txtAddress", "txtProxyPort" }.Select(n => Control<Control>(n).Text).ToArray()));
             }
             finally
             {
