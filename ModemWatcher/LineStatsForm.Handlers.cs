@@ -28,7 +28,7 @@ public sealed partial class LineStatsForm : BaseUserControl
     #region String information
 
     string m_Message_StartAutoReset = "Starting auto-reset in ";
-    string m_Message_ADSLResetManual = " minutes";
+    string m_Message_Minutes = " minutes";
 
     #endregion
 
@@ -506,9 +506,9 @@ public sealed partial class LineStatsForm : BaseUserControl
     private void DefaultTableLoad()
     {
         RecordDataObj.LineStats.Clear();
-        // DataType 2 marks the placeholder row with zero readings; a real reading replaces it in
+        // StartData marks the placeholder row with zero readings; a real reading replaces it in
         // ReadingsToDataBaseAndDataSet.
-        RecordDataObj.LineStats.AddLineStatsRow(DateTime.Now, 0, 0, 0, Guid.NewGuid(), 2);
+        RecordDataObj.LineStats.AddLineStatsRow(DateTime.Now, 0, 0, 0, Guid.NewGuid(), (int)LineData_DataTypeEnum.StartData);
         RefreshChart();
     }
 
@@ -586,7 +586,6 @@ public sealed partial class LineStatsForm : BaseUserControl
                 // Runs on the worker thread; results are handed over through fields and used in
                 // RunWorkerCompleted.
                 m_CurrSpeed = _modemObj.GetSyncSpeed();
-                m_DataStats = new DownStreamLineData();
                 m_DataStats = _modemObj.GetDownStreamLineData();
                 // Connectivity is judged by whether the modem can reach this address; the result
                 // drives the auto-reset decision.
@@ -643,7 +642,7 @@ public sealed partial class LineStatsForm : BaseUserControl
                 // Converts minutes to milliseconds; 5 minutes gives 300000 ms.
                 timerAutoResetCounter.Interval = m_ADSLStatus_Delay_min * 1000 * 60;
                 timerAutoResetCounter.Enabled = true;
-                AppAction.LogErrorAndPopUpRequest(m_Message_StartAutoReset + ModemWatcher.Properties.Settings.Default.ADSLAutoRestartPeriod_Min + m_Message_ADSLResetManual);
+                AppAction.LogErrorAndPopUpRequest(m_Message_StartAutoReset + ModemWatcher.Properties.Settings.Default.ADSLAutoRestartPeriod_Min + m_Message_Minutes);
             }
             else if (AppState.ADSL.State == AppState.ADSL.StateEnum.Down && timerAutoResetCounter.Enabled)
             {
@@ -660,11 +659,11 @@ public sealed partial class LineStatsForm : BaseUserControl
     {
         // The row goes to the database before the in-memory table, so a later full reload includes
         // it.
-        LineStatsTableAdapter.Insert(DateTime.Now, m_CurrSpeed, m_DataStats.Noise, m_DataStats.Attenuation, Guid.NewGuid(), 1);
+        LineStatsTableAdapter.Insert(DateTime.Now, m_CurrSpeed, m_DataStats.Noise, m_DataStats.Attenuation, Guid.NewGuid(), (int)LineData_DataTypeEnum.RealData);
         // Row 0 is the placeholder when present; it is dropped before the first real reading is
         // added. This assumes the table is not empty, which FillRecordDataTable keeps true.
-        if (RecordDataObj.LineStats[0].DataType == 2) { RecordDataObj.LineStats.Clear(); }
-        RecordDataObj.LineStats.AddLineStatsRow(DateTime.Now, m_CurrSpeed, m_DataStats.Noise, m_DataStats.Attenuation, Guid.NewGuid(), 1);
+        if (RecordDataObj.LineStats[0].DataType == (int)LineData_DataTypeEnum.StartData) { RecordDataObj.LineStats.Clear(); }
+        RecordDataObj.LineStats.AddLineStatsRow(DateTime.Now, m_CurrSpeed, m_DataStats.Noise, m_DataStats.Attenuation, Guid.NewGuid(), (int)LineData_DataTypeEnum.RealData);
         RefreshChart();
         AppAction.PostDataReadings(m_CurrSpeed, m_DataStats);
     }
