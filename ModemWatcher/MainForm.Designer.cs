@@ -48,7 +48,7 @@ public sealed partial class MainForm
         this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
         this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
         this.toolStripSeparator4 = new System.Windows.Forms.ToolStripSeparator();
-        this.t = new System.Windows.Forms.Timer(this.components);
+        this.tmrMessages = new System.Windows.Forms.Timer(this.components);
         this.tmrStatusColour = new System.Windows.Forms.Timer(this.components);
         this.communicationTimer = new System.Windows.Forms.Timer(this.components);
         this.refreshTimer = new System.Windows.Forms.Timer(this.components);
@@ -405,10 +405,10 @@ public sealed partial class MainForm
         this.closeToolStripMenuItem.Text = "Close";
         this.closeToolStripMenuItem.Click += new System.EventHandler(this.closeToolStripMenuItem_Click);
         // 
-        // t
+        // tmrMessages
         // 
-        this.t.Interval = 3000;
-        this.t.Tick += new System.EventHandler(this.t_Tick);
+        this.tmrMessages.Interval = 3000;
+        this.tmrMessages.Tick += new System.EventHandler(this.tmrMessages_Tick);
         // 
         // tmrStatusColour
         // 

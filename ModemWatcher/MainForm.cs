@@ -112,7 +112,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
     private ToolStripMenuItem ResetLinkToolStripMenuItem;
     private ToolStripSeparator toolStripSeparator2;
 
-    private Timer t;
+    private Timer tmrMessages;
     private ToolStripSeparator toolStripSeparator1;
 
     private Burkovsky.Controls.Action action5;

@@ -71,7 +71,7 @@ namespace ModemWatcher.Tests
         [Fact]
         public void PopUpMessagesShowOneAfterAnotherInTheOrderSent()
         {
-            Ui.Run(() => { Ui.Field<Queue<string>>(form, "_TempMessages").Clear(); Ui.Field<System.Windows.Forms.Timer>(form, "t").Enabled = false; });
+            Ui.Run(() => { Ui.Field<Queue<string>>(form, "_TempMessages").Clear(); Ui.Field<System.Windows.Forms.Timer>(form, "tmrMessages").Enabled = false; });
             Label status = Ui.Field<Label>(form, "lblStatus");
             AppAction.PopUpMessageRequest("first");
             AppAction.LogMessageAndPopUpRequest("second");
