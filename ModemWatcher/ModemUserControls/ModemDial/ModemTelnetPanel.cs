@@ -85,28 +85,28 @@ namespace ModemWatcher.ModemUserControls.ModemDial
     /// when disconnected. When already connected, the query goes straight out. In any other state
     /// the click does nothing. The three handlers below follow the same rule.
     /// </summary>
-    private void GetChannelData_Click(object obj, EventArgs e)
+    private void GetChannelData_Click(object sender, EventArgs e)
     {
       if ((this.telnetState == TelnetStateEnum.Disconnected && this.PrepareConnection()) || this.telnetState == TelnetStateEnum.Connected)
       {
         this.telnet.GetChannelData();
       }
     }
-    private void GetLineData_Click(object obj, EventArgs e)
+    private void GetLineData_Click(object sender, EventArgs e)
     {
       if ((this.telnetState == TelnetStateEnum.Disconnected && this.PrepareConnection()) || this.telnetState == TelnetStateEnum.Connected)
       {
         this.telnet.GetDownStreamLineData();
       }
     }
-    private void GetSyncStatus_Click(object obj, EventArgs e)
+    private void GetSyncStatus_Click(object sender, EventArgs e)
     {
       if ((this.telnetState == TelnetStateEnum.Disconnected && this.PrepareConnection()) || this.telnetState == TelnetStateEnum.Connected)
       {
         this.telnet.GetADSLSyncStatus();
       }
     }
-    private void ResetAdsl_Click(object obj, EventArgs e)
+    private void ResetAdsl_Click(object sender, EventArgs e)
     {
       if ((this.telnetState == TelnetStateEnum.Disconnected && this.PrepareConnection()) || this.telnetState == TelnetStateEnum.Connected)
       {
@@ -117,7 +117,7 @@ namespace ModemWatcher.ModemUserControls.ModemDial
     /// The output is cleared once the connection check passes, even if the typed command is then
     /// rejected.
     /// </summary>
-    private void ExecuteCommand_Click(object obj, EventArgs e)
+    private void ExecuteCommand_Click(object sender, EventArgs e)
     {
       if ((this.telnetState == TelnetStateEnum.Disconnected && this.PrepareConnection()) || this.telnetState == TelnetStateEnum.Connected)
       {
@@ -147,7 +147,7 @@ namespace ModemWatcher.ModemUserControls.ModemDial
     /// <summary>
     /// Toggles the connection. The yes/no result is not needed here.
     /// </summary>
-    private void Status_Click(object obj, EventArgs e)
+    private void Status_Click(object sender, EventArgs e)
     {
       this.PrepareConnection();
     }
