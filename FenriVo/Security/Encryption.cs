@@ -58,7 +58,7 @@ namespace FenriVo.Security
 
         public static string NewKey()
         {
-            System.Security.Cryptography.TripleDESCryptoServiceProvider des = (System.Security.Cryptography.TripleDESCryptoServiceProvider)System.Security.Cryptography.TripleDES.Create();
+            System.Security.Cryptography.TripleDES des = System.Security.Cryptography.TripleDES.Create();
 
             return Encoding.GetEncoding(28591).GetString(des.Key);
         }
