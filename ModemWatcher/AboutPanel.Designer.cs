@@ -3,28 +3,9 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
-using ModemWatcher.CommonClasses;
 
 public sealed partial class AboutPanel
 {
-    /// <summary>
-    /// The version line: the program's name and its assembly's version.
-    /// </summary>
-    public string GetLinkText()
-    {
-        return ProductOf(Assembly.GetExecutingAssembly()) + " version " + Assembly.GetExecutingAssembly().GetName().Version + " - check for updates";
-    }
-
-    static string ProductOf(Assembly assembly)
-    {
-        return ((AssemblyProductAttribute)Attribute.GetCustomAttribute(assembly, typeof(AssemblyProductAttribute))).Product;
-    }
-
-    private void linkLabel3_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
-    {
-        AppAction.CheckForUpdates(true);
-    }
-
     private void InitializeComponent()
     {
         this.components = new Container();

@@ -1,3 +1,6 @@
+using System;
+using System.Reflection;
+using ModemWatcher.CommonClasses;
 using System.ComponentModel;
 using System.Windows.Forms;
 
@@ -27,6 +30,24 @@ public sealed partial class AboutPanel : BaseUserControl
         // The third link's text is set after the designer layout runs, so it replaces any designer
         // text rather than being overwritten by it.
         linkLabel3.Text = GetLinkText();
+    }
+
+    /// <summary>
+    /// The version line: the program's name and its assembly's version.
+    /// </summary>
+    public string GetLinkText()
+    {
+        return ProductOf(Assembly.GetExecutingAssembly()) + " version " + Assembly.GetExecutingAssembly().GetName().Version + " - check for updates";
+    }
+
+    static string ProductOf(Assembly assembly)
+    {
+        return ((AssemblyProductAttribute)Attribute.GetCustomAttribute(assembly, typeof(AssemblyProductAttribute))).Product;
+    }
+
+    private void linkLabel3_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+    {
+        AppAction.CheckForUpdates(true);
     }
 
     /// <summary>

@@ -17,13 +17,3 @@ public partial class BaseUserControl
         this.ResumeLayout(false);
     }
 }
-
-/// <summary>
-/// The views that LineStatsForm can show in its main panel.
-/// </summary>
-public enum ViewMode
-{
-    Chart,
-    LineStats,
-    MessageLog
-}

@@ -3,14 +3,6 @@ using System.Windows.Forms;
 
 public sealed partial class BrowserPanel
 {
-    /// <summary>
-    /// Opens the given page.
-    /// </summary>
-    public void Navigate(string url)
-    {
-        webBrowser1.Navigate(url);
-    }
-
     private void InitializeComponent()
     {
         this.webBrowser1 = new WebBrowser();

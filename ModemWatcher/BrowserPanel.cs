@@ -20,6 +20,14 @@ public sealed partial class BrowserPanel : BaseUserControl
     }
 
     /// <summary>
+    /// Opens the given page.
+    /// </summary>
+    public void Navigate(string url)
+    {
+        webBrowser1.Navigate(url);
+    }
+
+    /// <summary>
     /// Clean up any resources being used.
     /// </summary>
     /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
