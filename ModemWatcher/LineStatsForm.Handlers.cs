@@ -180,9 +180,7 @@ public sealed partial class LineStatsForm : BaseUserControl
     {
         if (panelResetStatus.InvokeRequired)
         {
-            dResponseMessage RunFunction = new dResponseMessage(ShowResetStatus);
-            object[] args = { s };
-            panelResetStatus.Invoke(RunFunction, args);
+            panelResetStatus.Invoke(new dResponseMessage(ShowResetStatus), new object[] { s });
             return;
         }
         panelResetStatus.Visible = true;
@@ -191,9 +189,7 @@ public sealed partial class LineStatsForm : BaseUserControl
     {
         if (panelResetStatus.InvokeRequired)
         {
-            dResponseMessage RunFunction = new dResponseMessage(HideResetStatus);
-            object[] args = { s };
-            panelResetStatus.Invoke(RunFunction, args);
+            panelResetStatus.Invoke(new dResponseMessage(HideResetStatus), new object[] { s });
             return;
         }
         panelResetStatus.Visible = false;
@@ -226,9 +222,7 @@ public sealed partial class LineStatsForm : BaseUserControl
         // controls must be changed there.
         if (_chartPanel.InvokeRequired)
         {
-            IntervalStartAction RunFunction = new IntervalStartAction(RecordData_DelayTimerRestart);
-            object[] args = { newInterval, LogEntry };
-            _chartPanel.Invoke(RunFunction, args);
+            _chartPanel.Invoke(new IntervalStartAction(RecordData_DelayTimerRestart), new object[] { newInterval, LogEntry });
         }
         else
         {
@@ -474,8 +468,7 @@ public sealed partial class LineStatsForm : BaseUserControl
             // Either way the application closes.
             if (ex.Message.ToLower().Contains("file may have been corrupted"))
             {
-                ModemWatcher.Data.Utils Utils = new ModemWatcher.Data.Utils();
-                Utils.RepairDB();
+                new ModemWatcher.Data.Utils().RepairDB();
                 Messages.Info_OK("File may have been corrupted, repaired or recreated. " +
                     "This will repair the issue, changed options may have been reset. Application will restart automatically.");
             }
