@@ -185,7 +185,8 @@ namespace ModemWatcher.Tests
             SetLine(8128, 12, 30, true);
             Thread thread = new Thread(() => ModemStandIn.Main(new[] { Port.ToString(), Password, LineFile })) { IsBackground = true };
             thread.Start();
-            for (int i = 0; i < 50; i++)
+            // Up to 30 s: on a busy machine the stand-in's first start can take several seconds.
+            for (int i = 0; i < 300; i++)
             {
                 try { using (new TcpClient("127.0.0.1", Port)) break; }
                 catch (SocketException) { Thread.Sleep(100); }

@@ -15,7 +15,9 @@ namespace ModemWatcher.Tests
         Telnet_Zyxel_P_660HW_T LoggedIn()
         {
             Telnet_Zyxel_P_660HW_T telnet = new Telnet_Zyxel_P_660HW_T("127.0.0.1", modem.Port, Modem.Password);
-            Assert.True(telnet.Connect());
+            List<string> errors = new List<string>();
+            telnet.ErrorRaised += errors.Add;
+            Assert.True(telnet.Connect(), string.Join(" ", errors));
             Assert.Equal(LoginStatusEnum.LoggedIn, telnet.LoginStatus);
             return telnet;
         }
